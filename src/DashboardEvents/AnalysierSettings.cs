@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+using DevExpress.XtraEditors.DXErrorProvider;
+using GuardoBO.WindowsPcapDotNetAnalyzer;
+using GuardoBO.WindowsPcapDotNetAnalyzer.Analyzers;
+
+namespace DashboardEvents
+{
+    /// <summary>
+    /// Handlers get the IP address as a plain string, neither parsed nor validated.
+    /// </summary>
+    internal delegate void IpAddressCallback(string IPAddress);
+}

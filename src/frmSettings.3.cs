@@ -1,0 +1,221 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.IO;
+using System.Diagnostics;
+
+using GuardoBO;
+using GuardoBO.Helpers;
+using GuardoBO.Service;
+using GuardoBO.Service.Scanner;
+using GuardoBO.Service.FirewallConfiguration;
+
+using BelbeTor;
+using BelbeTor.Helpers;
+
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Columns;
+
+using DevExpress.XtraSplashScreen;
+
+namespace BelbeTor
+{
+    public partial class frmSettings : DevExpress.XtraBars.Ribbon.RibbonForm
+    {
+        private void ImportConfigFromFile(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            OpenFileDialog od = new OpenFileDialog();
+            od.Filter = Talnono.ConfiguraSs.ToString() + "|*.cfx";
+            od.ShowDialog();
+
+            // A cancelled dialog leaves FileName empty, so nothing is read.
+            if (string.IsNullOrWhiteSpace(od.FileName)) return;
+
+            byte[] data = null;
+            GuardoDataSet.tbProgramConfigDataTable tab = new GuardoDataSet.tbProgramConfigDataTable();
+
+            MemoryStream stream = null;
+
+            // Any exception here, from decryption and XML parsing through SaveSettings and the
+            // reloads, ends in the same read-error message.
+            try
+            {
+                data = EncryptionManager.DecryptByte(File.ReadAllBytes(od.FileName));
+                stream = new MemoryStream(data);
+
+                tab.ReadXml(stream);
+                tab.AcceptChanges();
+
+                // A valid backup holds exactly one configuration row; an empty backup or one with
+                // several rows is rejected.
+                if (tab.Count != 1)
+                {
+                    XtraMessageBox.Show(Talnono.BackupFileIncorrectDescP0 + "\r\n" + Talnono.BackupFileIncorrectDescP1 + "\r\n" + Talnono.BackupFileIncorrectDescP2 + " " + Talnono.BackupFileIncorrectDescP3, Talnono.BackupFileIncorrectCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
+                DialogResult result = XtraMessageBox.Show(Talnono.ProgramSettingChangeConfirmDescP0 + "\r\n" + Talnono.ProgramSettingChangeConfirmDescP1, Talnono.ConfirmationCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+
+                if (result != DialogResult.Yes) return;
+
+                // These fields are overwritten with the current values, so importing never changes
+                // licence, trial or mailing state. Nullable fields are copied only when the
+                // current value is non-null; otherwise the backup's value stays.
+                tab[0].LastDailyMailDate = SettingsHelper.Config.LastDailyMailDate;
+                tab[0].LastWeeklyMailDate = SettingsHelper.Config.LastWeeklyMailDate;
+                if (!SettingsHelper.Config.IsCustomerIdNull()) tab[0]["CustomerId"] = SettingsHelper.Config.CustomerId;
+                if (!SettingsHelper.Config.IsProductKeyNull()) tab[0]["ProductKey"] = SettingsHelper.Config.ProductKey;
+                tab[0].IsTrial = SettingsHelper.Config.IsTrial;
+                if (!SettingsHelper.Config.IsTrialStartDateNull()) tab[0]["TrialStartDate"] = SettingsHelper.Config.TrialStartDate;
+                if (!SettingsHelper.Config.IsTrialEndDateNull()) tab[0]["TrialEndDate"] = SettingsHelper.Config.TrialEndDate;
+                tab[0].LastSendFirewallBlockLogDate = SettingsHelper.Config.LastSendFirewallBlockLogDate;
+                // Accepts the overwrites so the imported row carries no pending changes before its
+                // values are copied.
+                tab.AcceptChanges();
+
+                // Copies only writable, non-auto-increment columns that also exist in the backup,
+                // so columns absent from the backup keep their current values. The current table
+                // must already hold a row at index 0.
+                for (int i = 0; i < dataSet.tbProgramConfig.Columns.Count; i++)
+                    if (!dataSet.tbProgramConfig.Columns[i].ReadOnly && !dataSet.tbProgramConfig.Columns[i].AutoIncrement && tab.Columns.Contains(dataSet.tbProgramConfig.Columns[i].ColumnName))
+                        dataSet.tbProgramConfig[0][i] = tab[0][dataSet.tbProgramConfig.Columns[i].ColumnName];
+                SaveSettings();
+                LoadData();
+                LoadSettingsIntoControls();
+            }
+            catch
+            {
+                XtraMessageBox.Show(Talnono.BackupFileReadErrorDesc, Talnono.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+        }
+
+        private void RefreshBlackList(object sender, EventArgs e)
+        {
+            // The clear-logs command goes over the socket, so it is sent only while the service is
+            // running.
+            if (mainForm.serviceController.Status != System.ServiceProcess.ServiceControllerStatus.Running)
+            {
+                XtraMessageBox.Show(Talnono.DemonServiceIsNotRunningMsg, Talnono.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            SplashScreenManager.ShowForm(this, typeof(WaitForm1), true, true, false);
+
+            string returnMessage = string.Empty;
+            bool result = SocketServer.SendParameterlessCommandToServer(EnmServiceCommands.URK_TUMLOGLARISIL, out returnMessage);
+
+            // Closed before either message box so the wait form does not stay over it.
+            SplashScreenManager.CloseForm(false);
+
+            if (result)
+            {
+                try
+                {
+                    // Cleared before Fill so the reloaded rows replace the old ones instead of
+                    // being added to them. A failed reload is ignored, and the caption and success
+                    // message still follow.
+                    dataSet.tbGlobalBlackList.Clear();
+                    blackListAdapter.Fill(dataSet.tbGlobalBlackList);
+                }
+                catch { }
+                blackListView.ViewCaption = Talnono.LastLoadDateWordP0 + DateTime.Now.ToString(Talnono.DateFormat3);
+                XtraMessageBox.Show(Talnono.ResetAllLogsSuccessDesc, Talnono.SuccessCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else
+                XtraMessageBox.Show(Talnono.ResetAllLogsDescP0 + (string.IsNullOrWhiteSpace(returnMessage) ? string.Empty : Talnono.ResetAllLogsDescP1 + returnMessage), Talnono.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+        
+        private void SendServiceCommand(object sender, EventArgs e)
+        {
+            // The restart command is sent only after the settings are saved; if saving fails,
+            // nothing is sent.
+            if (SaveSettings(false))
+            {
+                string returnMessage = string.Empty;
+                if (SocketServer.SendParameterlessCommandToServer(EnmServiceCommands.SERVISI_YENIDEN_BASLAT, out returnMessage))
+                {
+                    XtraMessageBox.Show(Talnono.FactorReconfigInfoStartP0 + "\r\n" + Talnono.FactorReconfigInfoStartP1, Talnono.SuccessCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                else
+                    XtraMessageBox.Show(Talnono.FactorReconfigInfoStartP0 + "\r\n" + Talnono.FactorReconfigInfoStartP1 + "\r\n" + Talnono.FactorReconfigInfoStartP2 + (string.IsNullOrWhiteSpace(returnMessage) ? string.Empty : "\r\n" + returnMessage), Talnono.WarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void OnToolOneClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            OpenLink("Update.exe");
+        }
+
+        private void OnToolTwoClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            OpenLink(SettingsHelper.UiLanguageCode);
+        }
+
+        private void OnToolThreeClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            OpenLink(SettingsHelper.UiLanguageCode + "/egitim");
+        }
+
+        private void OpenLink(string arguments)
+        {
+            // The companion program is looked up beside the running executable rather than in the
+            // working directory.
+            string FilePath = Path.Combine(Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName), "Atilimweb.exe");
+            if (!File.Exists(FilePath))
+            {
+                XtraMessageBox.Show(Talnono.ProgramIsNotFoundDescP0 + "\r\n" + Talnono.ProgramIsNotFoundDescP1, Talnono.WarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            ProcessStartInfo info = new ProcessStartInfo();
+            info.FileName = FilePath;
+            info.Arguments = arguments;
+
+            // A start failure is shown with the exception message instead of being thrown.
+            try { Process.Start(info); }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show(Talnono.StartProgramErrorDescP0 + ex.Message, Talnono.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+        
+        private void OnEnterKeyPressed(object sender, KeyPressEventArgs e)
+        {
+            // Enter arrives as a carriage return in KeyPress.
+            if (e.KeyChar == '\r')
+                AddBlackListIp(sender, new EventArgs());
+        }
+
+        private void OnEnterKeyPressedInGrid(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+                AddWhiteListIp(sender, new EventArgs());
+        }
+
+        private void OnDeleteKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete)
+                ConfirmDeleteSelectedRows(sender, new EventArgs());
+        }
+
+        private void OnDeleteKeyDownInGrid(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete)
+                DeleteFocusedBlackListRow(sender, new EventArgs());
+        }
+
+        private void OnHelpClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            Helpers.HelpManager.OpenHelp();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}
