@@ -9,8 +9,8 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
-using MidelioBO.Service;
-using MidelioBO.Types;
+using GuardoBO.Service;
+using GuardoBO.Types;
 
 namespace BelbeTor
 {
@@ -99,7 +99,7 @@ namespace BelbeTor
             SplashScreenManager.ShowForm(this, typeof(WaitForm1), true, true, false);
 
             // The key is saved before the online call and stays saved whatever the result is.
-            SettingsHelper.SetConfig("Eguarddow1", this.txtKEK.Text);
+            SettingsHelper.SetConfig("ProductKey", this.txtKEK.Text);
             EnmLicControlResults result = LicMan.ActivateLicenseOnline(txtMachineKey.Text);
 
             // The wait form is closed before any result message so the message is not covered.
@@ -112,7 +112,7 @@ namespace BelbeTor
                 case EnmLicControlResults.Success:
                     XtraMessageBox.Show("License activated successfully!", "Done", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     // Refreshes the main form dashboard so it reflects the new license right away.
-                    this.MainForm.dashboard.Init();
+                    this.MainForm.dashboard.ApplyLicenseLayout();
 
                     if (this.CloseAppWhenDone)
                     {
@@ -262,16 +262,16 @@ Please contact your service provider for full support.", "License Activation Fai
                     
                     // Trial dates and the trial flag are written on both branches, so stored
                     // settings always follow the latest local check.
-                    SettingsHelper.SetConfig("TrialStart", lic.stcTrialStart);
-                    SettingsHelper.SetConfig("TrialEnd", lic.stcTrialEnd);
+                    SettingsHelper.SetConfig("TrialStartDate", lic.stcTrialStart);
+                    SettingsHelper.SetConfig("TrialEndDate", lic.stcTrialEnd);
                     SettingsHelper.SetConfig("IsTrial", true);
                     #endregion
                 }
                 else
                 {
                     #region License
-                    SettingsHelper.SetConfig("TrialStart", lic.stcTrialStart);
-                    SettingsHelper.SetConfig("TrialEnd", lic.stcTrialEnd);
+                    SettingsHelper.SetConfig("TrialStartDate", lic.stcTrialStart);
+                    SettingsHelper.SetConfig("TrialEndDate", lic.stcTrialEnd);
                     SettingsHelper.SetConfig("IsTrial", false);
 
 

@@ -7,8 +7,6 @@ using System.Diagnostics;
 using GuardoBO;
 using GuardoBO.Helpers;
 using GuardoBO.Service;
-using GuardoBO.Service.Scanner;
-using GuardoBO.Service.FirewallConfiguration;
 
 using BelbeTor;
 using BelbeTor.Helpers;

@@ -344,6 +344,7 @@ namespace BelbeTor
             this.ribbonControl.Toolbar.ShowCustomizeItem = false;
             this.ribbonControl.ToolbarLocation = DevExpress.XtraBars.Ribbon.RibbonQuickAccessToolbarLocation.Hidden;
             this.ribbonControl.ToolTipController = this.toolTipController.DefaultController;
+            this.toolTipController.DefaultController.GetActiveObjectInfo += new DevExpress.Utils.ToolTipControllerGetActiveObjectInfoEventHandler(this.OnGetActiveObjectInfo);
             // 
             // barItemOne
             // 
@@ -1119,7 +1120,7 @@ namespace BelbeTor
             this.testMailButton.Size = new System.Drawing.Size(120, 23);
             this.testMailButton.TabIndex = 14;
             this.testMailButton.Text = ResourceStrings.StringLookup.Get(61206);
-            this.testMailButton.Click += new System.EventHandler(this.OnTestMailClick);
+            this.testMailButton.Click += new System.EventHandler(this.SendTestMail);
             // 
             // mailSslCheck
             // 

@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using DevExpress.XtraEditors.DXErrorProvider;
-using GuardoBO.WindowsPcapDotNetAnalyzer;
-using GuardoBO.WindowsPcapDotNetAnalyzer.Analyzers;
 
 namespace DashboardEvents
 {

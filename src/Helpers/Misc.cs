@@ -404,7 +404,7 @@ namespace BelbeTor.Helpers
                 bool refreshSummary = false;
                 try
                 {
-                    dynamicblocklist_ta.ActiveConnection = conn;
+                    dynamicblocklist_ta.Connection = conn;
                     dynamicblocklist_ta.FillByIPAddress(dynamicblocklist_dt, ipaddr);
 
                     bool bResult = false;
