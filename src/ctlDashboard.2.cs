@@ -121,7 +121,7 @@ namespace BelbeTor
                 if (!this.IsLayoutDisabled && this.countryChart.Visible)
                 {
                     this.chartFirewallAdapter.Connection = connection;
-                    this.chartFirewallAdapter.FillByCountry(this.DsChart1.tbFirewallBlockLog);
+                    this.chartFirewallAdapter.FillByCountry(this.chartDataSet.tbFirewallBlockLog);
                     this.countryChart.Refresh();
                 }
 
@@ -142,7 +142,7 @@ namespace BelbeTor
                         = connection;
                     this.eventHistoryAdapter.FillTop25(this.DataSet.tbEventHistory);
                     this.eventChart.Refresh();
-                    this.eventGridView.BestFitColumns();
+                    this.serviceGridView.BestFitColumns();
                 }
                 else if (maxRecordId.HasValue && maxRecordId.Value > -1)
                 {
@@ -156,7 +156,7 @@ namespace BelbeTor
                              = connection;
                         this.eventHistoryAdapter.FillTop25(this.DataSet.tbEventHistory);
                         this.eventChart.Refresh();
-                        this.eventGridView.BestFitColumns();
+                        this.serviceGridView.BestFitColumns();
                     }
                 }
                 else
@@ -294,11 +294,11 @@ namespace BelbeTor
                     EnmServiceTypes.SQL.ToString());
                 if (row == null)
                 {
-                    this.sqlFailCountLabel.Text = "***";
+                    this.labelControl16.Text = "***";
                 }
                 else
                 {
-                    this.sqlFailCountLabel.Text = row.Sayi.ToString();
+                    this.labelControl16.Text = row.Sayi.ToString();
                     failTotal += row.Sayi;
                 }
                 // --- TOTAL 

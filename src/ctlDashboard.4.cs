@@ -32,11 +32,11 @@ namespace BelbeTor
             // does no database work on each tick.
             if (ParentForm.Visible && ParentForm.WindowState != FormWindowState.Minimized)
             {
-                // sBRaky6B5u is stopped for the whole of RefreshDashboard and started again
+                // refreshTimer is stopped for the whole of RefreshDashboard and started again
                 // afterwards, so its next interval counts from the end of the refresh.
-                sBRaky6B5u.Stop();
+                refreshTimer.Stop();
                 RefreshDashboard();
-                sBRaky6B5u.Start();
+                refreshTimer.Start();
             }
         }
 
@@ -244,7 +244,7 @@ namespace BelbeTor
             LogGrid.MenuManager = MainRibbon;
             this.BlockListGrid.MenuManager = MainRibbon;
             this.HistoryGrid.MenuManager = MainRibbon;
-            JIDR120goX.MenuManager = MainRibbon;
+            AddressBox.MenuManager = MainRibbon;
 
             #region Recent Log Events
 
@@ -318,7 +318,7 @@ namespace BelbeTor
                 // Only three items are toggled here. BlackListItem and WhiteListItem keep their
                 // existing visibility. A view not listed below keeps whatever the previous popup
                 // set.
-                if (view == lmWapetpet)
+                if (view == serviceGridView)
                 {
                     BlockHistoryItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
                     RemoveBlockItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;

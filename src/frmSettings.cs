@@ -131,7 +131,7 @@ namespace BelbeTor
         private DevExpress.XtraEditors.PanelControl ruleHelpPanel;
         private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit helpHyperLinkEdit;
         private DevExpress.XtraEditors.SimpleButton helpButton;
-        private DevExpress.XtraEditors.PanelControl tooltipsPanel;
+        private DevExpress.XtraEditors.PanelControl passwordPanel;
         private DevExpress.XtraEditors.LabelControl superTooltipsCaptionLabel;
         private DevExpress.XtraEditors.CheckEdit showSuperTooltipsCheckBox;
         private DevExpress.XtraEditors.LabelControl showSuperTooltipsLabel;
@@ -146,6 +146,7 @@ namespace BelbeTor
         private DevExpress.XtraEditors.CheckEdit autoStartFirewallCheck;
         private DevExpress.XtraEditors.LabelControl autoStartFirewallLabel;
         private DevExpress.XtraEditors.CheckEdit addWhiteListedHistoryCheckBox;
+        private DevExpress.XtraEditors.LabelControl addWhiteListedHistoryLabel;
         private DevExpress.XtraBars.BarButtonItem urlScanBarItem;
         private DevExpress.XtraBars.BarButtonItem advancedBarItem;
         private DevExpress.XtraBars.BarButtonItem windowsComponentsBarItem;

@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace BelbeTor.Tests
+{
+    /// <summary>
+    /// Plays the user in tests: answers message boxes from a queue and keeps their texts, and runs
+    /// actions on forms when they open (a modal dialog included) from a UI-thread timer.
+    /// </summary>
+    internal sealed class UiDriver : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+        private readonly Dictionary<Type, Action<Form>> _onOpen = new Dictionary<Type, Action<Form>>();
+        private readonly HashSet<Form> _seen = new HashSet<Form>();
+        private readonly Timer _timer = new Timer { Interval = 50 };
+
+        public UiDriver()
+        {
+            XtraMessageBox.ShowHandler = (text, caption, buttons) =>
+            {
+                Messages.Add(text);
+                return Answers.Count > 0 ? Answers.Dequeue() : (buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK);
+            };
+            _timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.Visible && _seen.Add(form) && _onOpen.TryGetValue(form.GetType(), out Action<Form> action))
+                    {
+                        action(form);
+                    }
+                }
+            };
+            _timer.Start();
+        }
+
+        /// <summary>Runs the action once on each form of type T when it shows.</summary>
+        public void OnOpen<T>(Action<T> action) where T : Form
+        {
+            _onOpen[typeof(T)] = f => action((T)f);
+        }
+
+        public bool SawMessage(string part)
+        {
+            return Messages.Any(m => m.Contains(part));
+        }
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+            XtraMessageBox.ShowHandler = null;
+        }
+    }
+}
