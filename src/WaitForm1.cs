@@ -24,34 +24,22 @@ namespace BelbeTor
             this.labelDescription = new Label();
             this.progressBar1 = new ProgressBar();
             this.SuspendLayout();
-            // 
-            // labelCaption
-            // 
             this.labelCaption.Font = new Font(this.Font, FontStyle.Bold);
             this.labelCaption.Location = new Point(12, 10);
             this.labelCaption.Name = "labelCaption";
             this.labelCaption.Size = new Size(222, 16);
             this.labelCaption.TabIndex = 0;
             this.labelCaption.Text = "Please Wait";
-            // 
-            // labelDescription
-            // 
             this.labelDescription.Location = new Point(12, 28);
             this.labelDescription.Name = "labelDescription";
             this.labelDescription.Size = new Size(222, 16);
             this.labelDescription.TabIndex = 1;
             this.labelDescription.Text = "Loading ...";
-            // 
-            // progressBar1
-            // 
             this.progressBar1.Location = new Point(12, 50);
             this.progressBar1.Name = "progressBar1";
             this.progressBar1.Size = new Size(222, 10);
             this.progressBar1.Style = ProgressBarStyle.Marquee;
             this.progressBar1.TabIndex = 2;
-            // 
-            // WaitForm1
-            // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(246, 72);

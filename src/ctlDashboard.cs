@@ -428,7 +428,7 @@ namespace BelbeTor
       ApplyLicenseLayout();
       InitializeMenu();
       LoadChartData();
-      MainForm.ServiceStatusChanged += new frmMain.ServiceStatusChangedHandler(OnServiceStatusChanged);
+      MainForm.ServiceStatusChanged += new frmMain.ServiceStatusChangedHandler(SetDefaults);
       SaveLayout();
       RefreshDashboard();
       ReportBrowser.Navigate(ResourceStrings.StringLookup.GetString(1462));

@@ -64,9 +64,6 @@ namespace BelbeTor
             ((ISupportInitialize)(this.pictureKey)).BeginInit();
             ((ISupportInitialize)(this.txtPassword.Properties)).BeginInit();
             this.SuspendLayout();
-            // 
-            // pictureKey
-            // 
             this.pictureKey.Image = global::BelbeTor.Properties.Resources.Password;
             this.pictureKey.Location = new Point(12, 12);
             this.pictureKey.Name = "pictureKey";
@@ -74,25 +71,16 @@ namespace BelbeTor
             this.pictureKey.SizeMode = PictureBoxSizeMode.Zoom;
             this.pictureKey.TabIndex = 0;
             this.pictureKey.TabStop = false;
-            // 
-            // labelPassword
-            // 
             this.labelPassword.Location = new Point(56, 12);
             this.labelPassword.Name = "labelPassword";
             this.labelPassword.Size = new Size(200, 13);
             this.labelPassword.TabIndex = 1;
             this.labelPassword.Text = "Password:";
-            // 
-            // txtPassword
-            // 
             this.txtPassword.Location = new Point(56, 30);
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.Properties.PasswordChar = '*';
             this.txtPassword.Size = new Size(216, 20);
             this.txtPassword.TabIndex = 2;
-            // 
-            // btnOk
-            // 
             this.btnOk.Image = global::BelbeTor.Properties.Resources.Ok24;
             this.btnOk.Location = new Point(56, 62);
             this.btnOk.Name = "btnOk";
@@ -100,9 +88,6 @@ namespace BelbeTor
             this.btnOk.TabIndex = 3;
             this.btnOk.Text = "OK";
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            // 
-            // btnCancel
-            // 
             this.btnCancel.Image = global::BelbeTor.Properties.Resources.Cancel24;
             this.btnCancel.Location = new Point(168, 62);
             this.btnCancel.Name = "btnCancel";
@@ -110,9 +95,6 @@ namespace BelbeTor
             this.btnCancel.TabIndex = 4;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            // 
-            // frmPassword
-            // 
             this.AcceptButton = this.btnOk;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;

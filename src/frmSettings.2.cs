@@ -437,8 +437,8 @@ namespace BelbeTor
             }
 
             // Single quotes are doubled because the value goes into a DataTable filter expression.
-            // The match is an exact string match on cIp.
-            if (this.dataSet.tbLocalBlackList.Select("cIp='" + ip.Replace("'", "''") + "'").Length > 0)
+            // The match is an exact string match on IP.
+            if (this.dataSet.tbLocalBlackList.Select("IP='" + ip.Replace("'", "''") + "'").Length > 0)
             {
                 XtraMessageBox.Show(ip + " is already in local blacklist!", "Adress error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -484,8 +484,8 @@ namespace BelbeTor
                 return;
             }
 
-            // Same filter escaping and exact match on cIp as the blacklist check.
-            if (this.dataSet.tbWhiteList.Select("cIp='" + ip.Replace("'", "''") + "'").Length > 0)
+            // Same filter escaping and exact match on IP as the blacklist check.
+            if (this.dataSet.tbWhiteList.Select("IP='" + ip.Replace("'", "''") + "'").Length > 0)
             {
                 XtraMessageBox.Show(ip + " is already in local whitelist!", "Adress error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -7,6 +7,7 @@ using System.Diagnostics;
 using GuardoBO;
 using GuardoBO.Helpers;
 using GuardoBO.Service;
+using GuardoBO.Types;
 
 using BelbeTor;
 using BelbeTor.Helpers;

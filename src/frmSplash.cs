@@ -44,9 +44,6 @@ namespace BelbeTor
             this.progressBar1 = new ProgressBar();
             ((System.ComponentModel.ISupportInitialize)(this.pictureLogo)).BeginInit();
             this.SuspendLayout();
-            // 
-            // pictureLogo
-            // 
             this.pictureLogo.Image = global::BelbeTor.Properties.Resources.EguardoLogo64;
             this.pictureLogo.Location = new Point(12, 12);
             this.pictureLogo.Name = "pictureLogo";
@@ -54,25 +51,16 @@ namespace BelbeTor
             this.pictureLogo.SizeMode = PictureBoxSizeMode.Zoom;
             this.pictureLogo.TabIndex = 0;
             this.pictureLogo.TabStop = false;
-            // 
-            // labelStatus
-            // 
             this.labelStatus.Location = new Point(88, 30);
             this.labelStatus.Name = "labelStatus";
             this.labelStatus.Size = new Size(250, 28);
             this.labelStatus.TabIndex = 1;
             this.labelStatus.Text = "Starting...";
-            // 
-            // progressBar1
-            // 
             this.progressBar1.Location = new Point(12, 90);
             this.progressBar1.Name = "progressBar1";
             this.progressBar1.Size = new Size(326, 12);
             this.progressBar1.Style = ProgressBarStyle.Marquee;
             this.progressBar1.TabIndex = 2;
-            // 
-            // frmSplash
-            // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(350, 114);

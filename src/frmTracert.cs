@@ -117,9 +117,6 @@ namespace BelbeTor
         {
             this.txtOutput = new TextBox();
             this.SuspendLayout();
-            // 
-            // txtOutput
-            // 
             this.txtOutput.BackColor = Color.Black;
             this.txtOutput.Dock = DockStyle.Fill;
             this.txtOutput.Font = new Font(FontFamily.GenericMonospace, 9F);
@@ -131,9 +128,6 @@ namespace BelbeTor
             this.txtOutput.ScrollBars = ScrollBars.Vertical;
             this.txtOutput.Size = new Size(624, 362);
             this.txtOutput.TabIndex = 0;
-            // 
-            // frmTracert
-            // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(624, 362);

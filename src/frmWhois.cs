@@ -87,9 +87,6 @@ namespace BelbeTor
             this.panelAddress.SuspendLayout();
             ((ISupportInitialize)(this.AddressBox.Properties)).BeginInit();
             this.SuspendLayout();
-            // 
-            // panelAddress
-            // 
             this.panelAddress.Controls.Add(this.btnLookup);
             this.panelAddress.Controls.Add(this.AddressBox);
             this.panelAddress.Dock = DockStyle.Top;
@@ -97,16 +94,10 @@ namespace BelbeTor
             this.panelAddress.Name = "panelAddress";
             this.panelAddress.Size = new Size(784, 40);
             this.panelAddress.TabIndex = 0;
-            // 
-            // AddressBox
-            // 
             this.AddressBox.Location = new Point(8, 10);
             this.AddressBox.Name = "AddressBox";
             this.AddressBox.Size = new Size(220, 20);
             this.AddressBox.TabIndex = 0;
-            // 
-            // btnLookup
-            // 
             this.btnLookup.Image = global::BelbeTor.Properties.Resources.IPQuery32;
             this.btnLookup.Location = new Point(236, 4);
             this.btnLookup.Name = "btnLookup";
@@ -114,18 +105,12 @@ namespace BelbeTor
             this.btnLookup.TabIndex = 1;
             this.btnLookup.Text = "Whois";
             this.btnLookup.Click += new EventHandler(this.btnLookup_Click);
-            // 
-            // WhoisBrowser
-            // 
             this.WhoisBrowser.Dock = DockStyle.Fill;
             this.WhoisBrowser.Location = new Point(0, 40);
             this.WhoisBrowser.Name = "WhoisBrowser";
             this.WhoisBrowser.ScriptErrorsSuppressed = true;
             this.WhoisBrowser.Size = new Size(784, 522);
             this.WhoisBrowser.TabIndex = 1;
-            // 
-            // frmWhois
-            // 
             this.AcceptButton = this.btnLookup;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
