@@ -67,6 +67,15 @@ namespace BelbeTor
             Tables.Add(new tbFirewallSchedulesDataTable());
         }
 
+        /// <summary>
+        /// The designers set this from the hidden strings, which may be empty; DataSet refuses an empty name, so it is kept.
+        /// </summary>
+        public new string DataSetName
+        {
+            get { return base.DataSetName; }
+            set { if (!string.IsNullOrEmpty(value)) base.DataSetName = value; }
+        }
+
         public tbProgramConfigDataTable tbProgramConfig { get { return (tbProgramConfigDataTable)Tables["tbProgramConfig"]; } }
         public tbWhiteListDataTable tbWhiteList { get { return (tbWhiteListDataTable)Tables["tbWhiteList"]; } }
         public tbLocalBlackListDataTable tbLocalBlackList { get { return (tbLocalBlackListDataTable)Tables["tbLocalBlackList"]; } }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
@@ -58,21 +57,14 @@ namespace BelbeTor
 
         private void LoadData()
         {
-            SqlCeConnection conn = null;
             try
             {
-                conn = DbHelper.GetOpenedConnection();
-                tbDynamicBlockListTableAdapter.Connection = conn;
                 tbDynamicBlockListTableAdapter.Fill(guardoDataSet.tbDynamicBlockList);
                 barStaticItemCount.Caption = "Records: " + guardoDataSet.tbDynamicBlockList.Count.ToString();
             }
             catch (Exception ex)
             {
                 LogManager.WriteLog(Name, "LoadData", ex.Message, EventLogEntryType.Error);
-            }
-            finally
-            {
-                DbHelper.GiveConnection(conn);
             }
             gridView1.BestFitColumns();
         }

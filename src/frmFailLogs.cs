@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
@@ -55,21 +54,14 @@ namespace BelbeTor
 
         private void LoadData()
         {
-            SqlCeConnection conn = null;
             try
             {
-                conn = DbHelper.GetOpenedConnection();
-                tbEventHistoryTableAdapter.Connection = conn;
                 tbEventHistoryTableAdapter.Fill(guardoDataSet.tbEventHistory);
                 barStaticItemCount.Caption = "Records: " + guardoDataSet.tbEventHistory.Count.ToString();
             }
             catch (Exception ex)
             {
                 LogManager.WriteLog(Name, "LoadData", ex.Message, EventLogEntryType.Error);
-            }
-            finally
-            {
-                DbHelper.GiveConnection(conn);
             }
             gridView1.BestFitColumns();
         }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
@@ -39,6 +38,7 @@ namespace BelbeTor
         private RibbonPageGroup ribbonPageGroup1;
         private RibbonStatusBar ribbonStatusBar1;
         private BarButtonItem barButtonItemRefresh;
+        private BarButtonItem barButtonItemAdd;
         private BarStaticItem barStaticItemCount;
         private GridControl gridControl1;
         private GridView gridView1;
@@ -62,12 +62,9 @@ namespace BelbeTor
 
         private void LoadData()
         {
-            SqlCeConnection conn = null;
             loading = true;
             try
             {
-                conn = DbHelper.GetOpenedConnection();
-                tbFirewallSchedulesTableAdapter.Connection = conn;
                 tbFirewallSchedulesTableAdapter.Fill(guardoDataSet.tbFirewallSchedules);
                 barStaticItemCount.Caption = "Records: " + guardoDataSet.tbFirewallSchedules.Count.ToString();
             }
@@ -78,7 +75,6 @@ namespace BelbeTor
             finally
             {
                 loading = false;
-                DbHelper.GiveConnection(conn);
             }
             gridView1.BestFitColumns();
         }
@@ -94,21 +90,14 @@ namespace BelbeTor
         private void SaveChanges()
         {
             savePending = false;
-            SqlCeConnection conn = null;
             try
             {
-                conn = DbHelper.GetOpenedConnection();
-                tbFirewallSchedulesTableAdapter.Connection = conn;
                 tbFirewallSchedulesTableAdapter.Update(guardoDataSet.tbFirewallSchedules);
             }
             catch (Exception ex)
             {
                 XtraMessageBox.Show("The schedule could not be saved." + Environment.NewLine + ex.Message, "Firewall Schedules", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 LogManager.WriteLog(Name, "SaveChanges", ex.Message, EventLogEntryType.Error);
-            }
-            finally
-            {
-                DbHelper.GiveConnection(conn);
             }
         }
 
@@ -133,10 +122,6 @@ namespace BelbeTor
         /// </summary>
         private void tbFirewallSchedules_TableNewRow(object sender, DataTableNewRowEventArgs e)
         {
-            if (loading)
-            {
-                return;
-            }
             GuardoDataSet.tbFirewallSchedulesRow row = (GuardoDataSet.tbFirewallSchedulesRow)e.Row;
             row.Name = string.Empty;
             row.StartTime = DateTime.Now;
@@ -145,11 +130,19 @@ namespace BelbeTor
         }
 
         /// <summary>
+        /// Adds a schedule and selects it; adding it to the table saves it.
+        /// </summary>
+        private void barButtonItemAdd_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            guardoDataSet.tbFirewallSchedules.Rows.Add(guardoDataSet.tbFirewallSchedules.NewRow());
+            gridView1.FocusedRowHandle = gridView1.RowCount - 1;
+        }
+
+        /// <summary>
         /// Commits the row being edited and saves what the queued save has not written yet.
         /// </summary>
         private void frmFirewallSchedules_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Validate();
             bindingSource1.EndEdit();
             if (guardoDataSet.tbFirewallSchedules.GetChanges() != null)
             {
@@ -171,6 +164,7 @@ namespace BelbeTor
             this.components = new Container();
             this.ribbonControl1 = new RibbonControl();
             this.barButtonItemRefresh = new BarButtonItem();
+            this.barButtonItemAdd = new BarButtonItem();
             this.barStaticItemCount = new BarStaticItem();
             this.ribbonPage1 = new RibbonPage();
             this.ribbonPageGroup1 = new RibbonPageGroup();
@@ -191,7 +185,7 @@ namespace BelbeTor
             ((ISupportInitialize)(this.gridView1)).BeginInit();
             this.SuspendLayout();
             this.ribbonControl1.ApplicationIcon = global::BelbeTor.Properties.Resources.Calendar32;
-            this.ribbonControl1.Items.AddRange(new BarItem[] { this.ribbonControl1.ExpandCollapseItem, this.barButtonItemRefresh, this.barStaticItemCount });
+            this.ribbonControl1.Items.AddRange(new BarItem[] { this.ribbonControl1.ExpandCollapseItem, this.barButtonItemRefresh, this.barButtonItemAdd, this.barStaticItemCount });
             this.ribbonControl1.Name = "ribbonControl1";
             this.ribbonControl1.Pages.AddRange(new RibbonPage[] { this.ribbonPage1 });
             this.ribbonControl1.ShowApplicationButton = DefaultBoolean.False;
@@ -201,9 +195,14 @@ namespace BelbeTor
             this.barButtonItemRefresh.Glyph = global::BelbeTor.Properties.Resources.Refresh32;
             this.barButtonItemRefresh.LargeGlyph = global::BelbeTor.Properties.Resources.Refresh32;
             this.barButtonItemRefresh.ItemClick += new ItemClickEventHandler(this.barButtonItemRefresh_ItemClick);
+            this.barButtonItemAdd.Caption = "Add";
+            this.barButtonItemAdd.Glyph = global::BelbeTor.Properties.Resources.Calendar32;
+            this.barButtonItemAdd.LargeGlyph = global::BelbeTor.Properties.Resources.Calendar32;
+            this.barButtonItemAdd.ItemClick += new ItemClickEventHandler(this.barButtonItemAdd_ItemClick);
             this.barStaticItemCount.TextAlignment = StringAlignment.Near;
             this.ribbonPage1.Groups.AddRange(new RibbonPageGroup[] { this.ribbonPageGroup1 });
             this.ribbonPage1.Text = "Firewall Schedules";
+            this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemAdd);
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemRefresh);
             this.ribbonPageGroup1.ShowCaptionButton = false;
             this.ribbonStatusBar1.ItemLinks.Add(this.barStaticItemCount);
@@ -221,7 +220,7 @@ namespace BelbeTor
             this.guardoDataSet.tbFirewallSchedules.TableNewRow += new DataTableNewRowEventHandler(this.tbFirewallSchedules_TableNewRow);
             this.gridView1.Columns.AddRange(new GridColumn[] { this.colName, this.colStart, this.colEnd, this.colActive });
             this.gridView1.GridControl = this.gridControl1;
-            this.gridView1.OptionsBehavior.AllowAddRows = DefaultBoolean.True;
+            this.gridView1.OptionsBehavior.AllowAddRows = DefaultBoolean.False;
             this.gridView1.OptionsBehavior.AllowDeleteRows = DefaultBoolean.False;
             this.colStart.Caption = "Start";
             this.colStart.FieldName = "StartTime";

@@ -1,4 +1,11 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraSplashScreen;
+using GuardoBO.Service;
 using Xunit;
 
 namespace BelbeTor.Tests
@@ -9,16 +16,150 @@ namespace BelbeTor.Tests
         public void WithoutLicenceTheStartEndsAtTheLicenceDialogAndCloses()
         {
             TestDatabase.Reset();
+            SplashScreenManager.CloseForm(false);
             using (UiDriver ui = new UiDriver())
             {
                 bool dialogShown = false;
-                ui.OnOpen<frmActivation>(dialog => { dialogShown = true; dialog.Close(); });
+                bool splashGoneForDialog = false;
+                ui.OnOpen<frmActivation>(dialog =>
+                {
+                    dialogShown = true;
+                    splashGoneForDialog = !Application.OpenForms.OfType<frmSplash>().Any();
+                    dialog.Close();
+                });
+
+                frmMain main = new frmMain();
+                Assert.True(Application.OpenForms.OfType<frmSplash>().Single().Visible);
+                Application.Run(main);
+
+                Assert.True(dialogShown);
+                Assert.True(splashGoneForDialog);
+                Assert.True(ui.SawMessage("can not be used without a valid license"));
+                Assert.True(main.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void AForgedLicenceFileIsRefusedAtStartAndTheProgramEnds()
+        {
+            TestDatabase.Reset();
+            SettingsHelper.SetConfig("ProductKey", "ABCDE12345ABCDE12345");
+            string licence = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "License.dat");
+            File.WriteAllText(licence, "ProductKey=ABCDE12345ABCDE12345\nMachineKey=M1\nLicenseType=2\nIsTrial=False\n"
+                + "LicenseDate=2024-01-01\nTrialStart=2024-01-01\nTrialEnd=2099-01-01\nNumberOfComputers=1\n"
+                + "Signature=" + Convert.ToBase64String(new byte[256]) + "\n");
+            try
+            {
+                using (UiDriver ui = new UiDriver())
+                {
+                    ui.OnOpen<frmActivation>(dialog => dialog.Close());
+                    // Were the forged licence taken, the main window would show: close it so the test ends.
+                    ui.OnOpen<frmMain>(main => main.Close());
+
+                    Application.Run(new frmMain());
+
+                    Assert.Equal("Lisans hatalı, program kapatılacak", ui.Messages[0]);
+                    Assert.True(ui.SawMessage("can not be used without a valid license"));
+                }
+            }
+            finally
+            {
+                File.Delete(licence);
+            }
+        }
+
+        [Theory]
+        [InlineData(false, "s3cret")]
+        [InlineData(true, " ")]
+        public void PasswordIsNotAskedWhenNotRequiredOrBlank(bool required, string password)
+        {
+            TestDatabase.Reset();
+            SettingsHelper.SetConfig("IsRequirePassword", required);
+            SettingsHelper.SetConfig("UserPassword", password);
+            using (UiDriver ui = new UiDriver())
+            {
+                bool asked = false;
+                bool licenceDialogShown = false;
+                ui.OnOpen<frmPassword>(dialog => { asked = true; dialog.Close(); });
+                ui.OnOpen<frmActivation>(dialog => { licenceDialogShown = true; dialog.Close(); });
 
                 Application.Run(new frmMain());
 
-                Assert.True(dialogShown);
-                Assert.True(ui.SawMessage("can not be used without a valid license"));
+                Assert.False(asked);
+                Assert.True(licenceDialogShown);
             }
+        }
+
+        [Fact]
+        public void PasswordAtStartRefusesAWrongOneAndTheRightOneGoesOnToTheLicenceDialog()
+        {
+            TestDatabase.Reset();
+            SettingsHelper.SetConfig("IsRequirePassword", true);
+            SettingsHelper.SetConfig("UserPassword", "s3cret");
+            using (UiDriver ui = new UiDriver())
+            {
+                bool refusedAndStillAsking = false;
+                bool licenceDialogShown = false;
+                ui.OnOpen<frmPassword>(dialog =>
+                {
+                    TextEdit password = Reach.Field<TextEdit>(dialog, "txtPassword");
+                    SimpleButton ok = Reach.Field<SimpleButton>(dialog, "btnOk");
+                    password.Text = "wrong";
+                    ok.PerformClick();
+                    refusedAndStillAsking = ui.SawMessage("The password is wrong!") && dialog.Visible && password.Text == "";
+                    password.Text = "s3cret";
+                    ok.PerformClick();
+                });
+                ui.OnOpen<frmActivation>(dialog => { licenceDialogShown = true; dialog.Close(); });
+
+                Application.Run(new frmMain());
+
+                Assert.True(refusedAndStillAsking);
+                Assert.True(licenceDialogShown);
+            }
+        }
+
+        [Fact]
+        public void PasswordAtStartCancelledEndsTheProgramBeforeTheLicenceCheck()
+        {
+            TestDatabase.Reset();
+            SettingsHelper.SetConfig("IsRequirePassword", true);
+            SettingsHelper.SetConfig("UserPassword", "s3cret");
+            using (UiDriver ui = new UiDriver())
+            {
+                bool licenceDialogShown = false;
+                ui.OnOpen<frmPassword>(dialog => Reach.Field<SimpleButton>(dialog, "btnCancel").PerformClick());
+                ui.OnOpen<frmActivation>(dialog => { licenceDialogShown = true; dialog.Close(); });
+
+                frmMain main = new frmMain();
+                Application.Run(main);
+
+                Assert.False(licenceDialogShown);
+                Assert.Empty(ui.Messages);
+                Assert.True(main.IsDisposed);
+                Assert.False(Application.OpenForms.OfType<frmSplash>().Any());
+            }
+        }
+    }
+
+    /// <summary>Reaches the private controls and handlers of the program's forms.</summary>
+    internal static class Reach
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Members).GetValue(owner);
+        }
+
+        public static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, Members).SetValue(owner, value);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, Members).Invoke(owner, args);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -42,6 +43,22 @@ namespace BelbeTor.Tests
         public void OnOpen<T>(Action<T> action) where T : Form
         {
             _onOpen[typeof(T)] = f => action((T)f);
+        }
+
+        /// <summary>
+        /// Answers each file dialog that opens (Mono's own form, of an internal type) as a user would:
+        /// types fileName into its name box and presses its Open/Save button.
+        /// </summary>
+        public void OnFileDialog(string fileName)
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            Type formType = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            _onOpen[formType] = f =>
+            {
+                object dialog = formType.GetField("owner", Private).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = fileName;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+            };
         }
 
         public bool SawMessage(string part)
