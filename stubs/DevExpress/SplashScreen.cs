@@ -51,7 +51,14 @@ namespace DevExpress.XtraSplashScreen
             defaultManager.form = f;
             defaultManager.parent = parentForm;
             f.Show();
-            f.Refresh();
+            Paint(f);
+        }
+
+        /// <summary>Paints the form and each of its controls now: the caller keeps the UI thread busy.</summary>
+        private static void Paint(Control c)
+        {
+            c.Refresh();
+            foreach (Control child in c.Controls) Paint(child);
         }
 
         public static void CloseForm()
@@ -81,7 +88,7 @@ namespace DevExpress.XtraSplashScreen
             SplashScreen s = form as SplashScreen;
             if (s == null || s.IsDisposed) return;
             s.ProcessCommand(cmd, arg);
-            s.Refresh();
+            Paint(s);
         }
     }
 }

@@ -213,22 +213,24 @@ namespace BelbeTor.Tests
             object[] values = { null, 1, 2, 4, 3 };
             bool hadSystem = Registry.LocalMachine.OpenSubKey("SYSTEM") != null;
             List<string> created = keys.Select(k => k.Split('\\')[0]).Where(k => Registry.LocalMachine.OpenSubKey(Services + k) == null).ToList();
-            for (int i = 0; i < keys.Length; i++)
-            {
-                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Services + keys[i]))
-                {
-                    if (values[i] != null) key.SetValue(i == 1 ? "EnableFirewall" : "Start", values[i]);
-                }
-            }
             Environment.SetEnvironmentVariable("GUARDO_SERVICE_ARGS", "47800 GuardoLocalKey");
             string[] items = { "labelControl1", "labelControl4", "labelControl5", "labelControl2", "labelControl7", "labelControl17", "labelControl23" };
+            frmMain main = null;
+            System.ServiceProcess.ServiceController service = null;
             using (UiDriver ui = new UiDriver())
             {
-                frmMain main = OpenDashboard(out _);
-                System.ServiceProcess.ServiceController service = Field<System.ServiceProcess.ServiceController>(main, "serviceController");
-                MethodInfo poll = typeof(frmMain).GetMethod("RefreshServiceStatus", Private);
                 try
                 {
+                    for (int i = 0; i < keys.Length; i++)
+                    {
+                        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Services + keys[i]))
+                        {
+                            if (values[i] != null) key.SetValue(i == 1 ? "EnableFirewall" : "Start", values[i]);
+                        }
+                    }
+                    main = OpenDashboard(out _);
+                    service = Field<System.ServiceProcess.ServiceController>(main, "serviceController");
+                    MethodInfo poll = typeof(frmMain).GetMethod("RefreshServiceStatus", Private);
                     ctlDashboard d = Field<ctlDashboard>(main, "dashboard");
                     Func<string[]> notRunning = () => items.Where(n => Field<LabelControl>(d, n).SuperTip.ToString().Contains(SettingsHelper.ProductNameFull)).ToArray();
                     Assert.Equal(items, notRunning());
@@ -247,9 +249,9 @@ namespace BelbeTor.Tests
                 }
                 finally
                 {
-                    service.Refresh();
-                    if (service.Status == System.ServiceProcess.ServiceControllerStatus.Running) service.Stop();
-                    main.Close();
+                    service?.Refresh();
+                    if (service?.Status == System.ServiceProcess.ServiceControllerStatus.Running) service.Stop();
+                    main?.Close();
                     foreach (string key in created) Registry.LocalMachine.DeleteSubKeyTree(Services + key, false);
                     if (!hadSystem) Registry.LocalMachine.DeleteSubKeyTree("SYSTEM", false);
                 }
