@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -27,7 +26,6 @@ namespace BelbeTor.Tests
         {
             SplashScreenManager.CloseForm(false);
             bool shown = false;
-            Exception failure = null;
             ui.OnOpen<frmActivation>(dialog =>
             {
                 shown = true;
@@ -35,15 +33,12 @@ namespace BelbeTor.Tests
                 {
                     action(dialog);
                 }
-                catch (Exception ex)
+                finally
                 {
-                    // Thrown on the UI timer, a failure would stop the run at Mono's error dialog.
-                    failure = ex;
+                    dialog.Close();
                 }
-                dialog.Close();
             });
             Application.Run(new frmMain());
-            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
             Assert.True(shown);
             Assert.True(ui.SawMessage("can not be used without a valid license"));
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -18,6 +19,7 @@ namespace BelbeTor.Tests
         private readonly Dictionary<Type, Action<Form>> _onOpen = new Dictionary<Type, Action<Form>>();
         private readonly HashSet<Form> _seen = new HashSet<Form>();
         private readonly Timer _timer = new Timer { Interval = 50 };
+        private Exception _failure;
 
         public UiDriver()
         {
@@ -32,7 +34,17 @@ namespace BelbeTor.Tests
                 {
                     if (form.Visible && _seen.Add(form) && _onOpen.TryGetValue(form.GetType(), out Action<Form> action))
                     {
-                        action(form);
+                        try
+                        {
+                            action(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            // Thrown on the UI timer, a failure would stop the run at Mono's error
+                            // dialog: the form is closed and Dispose rethrows it in the test.
+                            _failure = _failure ?? ex;
+                            form.Close();
+                        }
                     }
                 }
             };
@@ -70,6 +82,7 @@ namespace BelbeTor.Tests
         {
             _timer.Dispose();
             XtraMessageBox.ShowHandler = null;
+            if (_failure != null) ExceptionDispatchInfo.Capture(_failure).Throw();
         }
     }
 }
