@@ -1,45 +1,20 @@
-using System;
 using System.ComponentModel;
-using System.Data;
-using System.Diagnostics;
-using System.Drawing;
-using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.XtraBars;
-using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using BelbeTor.Helpers;
-using GuardoBO.Service;
 
 namespace BelbeTor
 {
     /// <summary>
     /// The block log (tbBlockLog), newest first. A click on an address opens its whois page.
     /// </summary>
-    public class frmBlockLogs : RibbonForm
+    public class frmBlockLogs : frmTableList
     {
-        private IContainer components = null;
-        private RibbonControl ribbonControl1;
-        private RibbonPage ribbonPage1;
-        private RibbonPageGroup ribbonPageGroup1;
-        private RibbonStatusBar ribbonStatusBar1;
-        private BarButtonItem barButtonItemRefresh;
-        private BarButtonItem barButtonItemExport;
-        private BarStaticItem barStaticItemCount;
-        private GridControl gridControl1;
-        private GridView gridView1;
         private GridColumn colDate;
         private GridColumn colIp;
         private GridColumn colService;
         private GridColumn colCountry;
         private GridColumn colFails;
-        private RepositoryItemHyperLinkEdit repositoryItemHyperLinkEdit1;
-        private BindingSource bindingSource1;
-        private GuardoDataSet guardoDataSet;
         private GuardoDataSetTableAdapters.tbBlockLogTableAdapter tbBlockLogTableAdapter;
 
         public frmBlockLogs()
@@ -47,119 +22,28 @@ namespace BelbeTor
             InitializeComponent();
         }
 
-        private void frmBlockLogs_Load(object sender, EventArgs e)
+        protected override int FillTable()
         {
-            LoadData();
-        }
-
-        private void LoadData()
-        {
-            try
-            {
-                tbBlockLogTableAdapter.Fill(guardoDataSet.tbBlockLog);
-                barStaticItemCount.Caption = "Records: " + guardoDataSet.tbBlockLog.Count.ToString();
-            }
-            catch (Exception ex)
-            {
-                LogManager.WriteLog(Name, "LoadData", ex.Message, EventLogEntryType.Error);
-            }
-            gridView1.BestFitColumns();
-        }
-
-        private void barButtonItemRefresh_ItemClick(object sender, ItemClickEventArgs e)
-        {
-            LoadData();
-        }
-
-        private void barButtonItemExport_ItemClick(object sender, ItemClickEventArgs e)
-        {
-            GridExporter.ShowGridPreview(gridControl1, "Block Logs", true);
-        }
-
-        private void gridView1_RowCellClick(object sender, RowCellClickEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left && e.Column.FieldName == "IPAddress" && e.CellValue != null)
-            {
-                frmWhois whois = new frmWhois();
-                whois.Address = e.CellValue.ToString().Trim();
-                whois.Show();
-            }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+            tbBlockLogTableAdapter.Fill(guardoDataSet.tbBlockLog);
+            return guardoDataSet.tbBlockLog.Count;
         }
 
         private void InitializeComponent()
         {
-            this.components = new Container();
-            this.ribbonControl1 = new RibbonControl();
-            this.barButtonItemRefresh = new BarButtonItem();
-            this.barButtonItemExport = new BarButtonItem();
-            this.barStaticItemCount = new BarStaticItem();
-            this.ribbonPage1 = new RibbonPage();
-            this.ribbonPageGroup1 = new RibbonPageGroup();
-            this.ribbonStatusBar1 = new RibbonStatusBar();
-            this.gridControl1 = new GridControl();
-            this.bindingSource1 = new BindingSource(this.components);
-            this.guardoDataSet = new GuardoDataSet();
-            this.gridView1 = new GridView();
             this.colDate = new GridColumn();
             this.colIp = new GridColumn();
-            this.repositoryItemHyperLinkEdit1 = new RepositoryItemHyperLinkEdit();
             this.colService = new GridColumn();
             this.colCountry = new GridColumn();
             this.colFails = new GridColumn();
             this.tbBlockLogTableAdapter = new GuardoDataSetTableAdapters.tbBlockLogTableAdapter();
-            ((ISupportInitialize)(this.ribbonControl1)).BeginInit();
             ((ISupportInitialize)(this.gridControl1)).BeginInit();
-            ((ISupportInitialize)(this.bindingSource1)).BeginInit();
-            ((ISupportInitialize)(this.guardoDataSet)).BeginInit();
             ((ISupportInitialize)(this.gridView1)).BeginInit();
-            ((ISupportInitialize)(this.repositoryItemHyperLinkEdit1)).BeginInit();
             this.SuspendLayout();
             this.ribbonControl1.ApplicationIcon = global::BelbeTor.Properties.Resources.BlockHistory32;
-            this.ribbonControl1.Items.AddRange(new BarItem[] { this.ribbonControl1.ExpandCollapseItem, this.barButtonItemRefresh, this.barButtonItemExport, this.barStaticItemCount });
-            this.ribbonControl1.Name = "ribbonControl1";
-            this.ribbonControl1.Pages.AddRange(new RibbonPage[] { this.ribbonPage1 });
-            this.ribbonControl1.ShowApplicationButton = DefaultBoolean.False;
-            this.ribbonControl1.ShowToolbarCustomizeItem = false;
-            this.ribbonControl1.StatusBar = this.ribbonStatusBar1;
-            this.barButtonItemRefresh.Caption = "Refresh";
-            this.barButtonItemRefresh.Glyph = global::BelbeTor.Properties.Resources.Refresh32;
-            this.barButtonItemRefresh.LargeGlyph = global::BelbeTor.Properties.Resources.Refresh32;
-            this.barButtonItemRefresh.ItemClick += new ItemClickEventHandler(this.barButtonItemRefresh_ItemClick);
-            this.barButtonItemExport.Caption = "Export";
-            this.barButtonItemExport.Glyph = global::BelbeTor.Properties.Resources.Export32;
-            this.barButtonItemExport.LargeGlyph = global::BelbeTor.Properties.Resources.Export32;
-            this.barButtonItemExport.ItemClick += new ItemClickEventHandler(this.barButtonItemExport_ItemClick);
-            this.barStaticItemCount.TextAlignment = StringAlignment.Near;
-            this.ribbonPage1.Groups.AddRange(new RibbonPageGroup[] { this.ribbonPageGroup1 });
             this.ribbonPage1.Text = "Block Logs";
-            this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemRefresh);
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemExport);
-            this.ribbonPageGroup1.ShowCaptionButton = false;
-            this.ribbonStatusBar1.ItemLinks.Add(this.barStaticItemCount);
-            this.ribbonStatusBar1.Ribbon = this.ribbonControl1;
-            this.gridControl1.DataSource = this.bindingSource1;
-            this.gridControl1.Dock = DockStyle.Fill;
-            this.gridControl1.MainView = this.gridView1;
-            this.gridControl1.MenuManager = this.ribbonControl1;
-            this.gridControl1.RepositoryItems.AddRange(new RepositoryItem[] { this.repositoryItemHyperLinkEdit1 });
-            this.gridControl1.ViewCollection.AddRange(new BaseView[] { this.gridView1 });
             this.bindingSource1.DataMember = "tbBlockLog";
-            this.bindingSource1.DataSource = this.guardoDataSet;
-            this.guardoDataSet.DataSetName = "GuardoDataSet";
-            this.guardoDataSet.SchemaSerializationMode = SchemaSerializationMode.IncludeSchema;
             this.gridView1.Columns.AddRange(new GridColumn[] { this.colDate, this.colIp, this.colService, this.colCountry, this.colFails });
-            this.gridView1.GridControl = this.gridControl1;
-            this.gridView1.OptionsBehavior.Editable = false;
-            this.gridView1.OptionsBehavior.ReadOnly = true;
             this.gridView1.RowCellClick += new RowCellClickEventHandler(this.gridView1_RowCellClick);
             this.colDate.Caption = "Date";
             this.colDate.DisplayFormat.FormatString = "dd.MM.yyyy HH:mm:ss";
@@ -172,7 +56,6 @@ namespace BelbeTor
             this.colIp.FieldName = "IPAddress";
             this.colIp.Visible = true;
             this.colIp.VisibleIndex = 1;
-            this.repositoryItemHyperLinkEdit1.AutoHeight = false;
             this.colService.Caption = "Service";
             this.colService.FieldName = "ServiceName";
             this.colService.Visible = true;
@@ -186,24 +69,10 @@ namespace BelbeTor
             this.colFails.Visible = true;
             this.colFails.VisibleIndex = 4;
             this.tbBlockLogTableAdapter.ClearBeforeFill = true;
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(784, 562);
-            this.Controls.Add(this.gridControl1);
-            this.Controls.Add(this.ribbonStatusBar1);
-            this.Controls.Add(this.ribbonControl1);
             this.Name = "frmBlockLogs";
-            this.Ribbon = this.ribbonControl1;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.StatusBar = this.ribbonStatusBar1;
             this.Text = "Block Logs";
-            this.Load += new EventHandler(this.frmBlockLogs_Load);
-            ((ISupportInitialize)(this.ribbonControl1)).EndInit();
             ((ISupportInitialize)(this.gridControl1)).EndInit();
-            ((ISupportInitialize)(this.bindingSource1)).EndInit();
-            ((ISupportInitialize)(this.guardoDataSet)).EndInit();
             ((ISupportInitialize)(this.gridView1)).EndInit();
-            ((ISupportInitialize)(this.repositoryItemHyperLinkEdit1)).EndInit();
             this.ResumeLayout(false);
         }
     }
