@@ -30,58 +30,19 @@ namespace BelbeTor.Tests
 
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-        }
-
-        private static void Sql(string sql, params object[] values)
-        {
-            SqlCeConnection conn = DbHelper.GetOpenedConnection();
-            try
-            {
-                using (SqlCeCommand cmd = new SqlCeCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                DbHelper.GiveConnection(conn);
-            }
-        }
-
-        private static object Scalar(string sql, params object[] values)
-        {
-            SqlCeConnection conn = DbHelper.GetOpenedConnection();
-            try
-            {
-                using (SqlCeCommand cmd = new SqlCeCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    return cmd.ExecuteScalar();
-                }
-            }
-            finally
-            {
-                DbHelper.GiveConnection(conn);
-            }
-        }
-
         private static void AddEvent(string ip, string service, string country)
         {
-            Sql("INSERT INTO tbEventHistory (EventDate, IPAddress, ServiceName, UserName, Country) VALUES (@p0, @p1, @p2, @p3, @p4)", DateTime.Now, ip, service, "admin", country);
+            TestDatabase.Execute("INSERT INTO tbEventHistory (EventDate, IPAddress, ServiceName, UserName, Country) VALUES (@p0, @p1, @p2, @p3, @p4)", DateTime.Now, ip, service, "admin", country);
         }
 
         private static void AddBlock(string ip, string service, string country)
         {
-            Sql("INSERT INTO tbBlockLog (BlockDate, IPAddress, ServiceName, Country, FailCount) VALUES (@p0, @p1, @p2, @p3, @p4)", DateTime.Now, ip, service, country, 5);
+            TestDatabase.Execute("INSERT INTO tbBlockLog (BlockDate, IPAddress, ServiceName, Country, FailCount) VALUES (@p0, @p1, @p2, @p3, @p4)", DateTime.Now, ip, service, country, 5);
         }
 
         private static void AddFirewallBlock(string ip, string country)
         {
-            Sql("INSERT INTO tbFirewallBlockLog (BlockDate, IPAddress, Port, Country) VALUES (@p0, @p1, @p2, @p3)", DateTime.Now, ip, 3389, country);
+            TestDatabase.Execute("INSERT INTO tbFirewallBlockLog (BlockDate, IPAddress, Port, Country) VALUES (@p0, @p1, @p2, @p3)", DateTime.Now, ip, 3389, country);
         }
 
         /// <summary>frmMain shown without its Load, then StartDashboard as Load runs it; the URLs its report browser is sent to.</summary>
@@ -91,8 +52,8 @@ namespace BelbeTor.Tests
             SplashScreenManager.CloseForm(false);
             main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, typeof(frmMain).GetMethod("frmMain_Load", Private));
             main.Show();
-            ctlDashboard dashboard = Field<ctlDashboard>(main, "dashboard");
-            navigated = RecordNavigation(Field<WebBrowser>(dashboard, "ReportBrowser"));
+            ctlDashboard dashboard = Reach.Field<ctlDashboard>(main, "dashboard");
+            navigated = RecordNavigation(Reach.Field<WebBrowser>(dashboard, "ReportBrowser"));
             typeof(ctlDashboard).GetMethod("StartDashboard", Private).Invoke(dashboard, null);
             return main;
         }
@@ -100,12 +61,12 @@ namespace BelbeTor.Tests
         /// <summary>Fires the dashboard's refresh timer once.</summary>
         private static void Tick(ctlDashboard dashboard)
         {
-            typeof(Timer).GetMethod("OnTick", Private).Invoke(Field<Timer>(dashboard, "refreshTimer"), new object[] { EventArgs.Empty });
+            typeof(Timer).GetMethod("OnTick", Private).Invoke(Reach.Field<Timer>(dashboard, "refreshTimer"), new object[] { EventArgs.Empty });
         }
 
         private static string Text(ctlDashboard dashboard, string control)
         {
-            return Field<Control>(dashboard, control).Text;
+            return Reach.Field<Control>(dashboard, control).Text;
         }
 
         /// <summary>
@@ -163,7 +124,7 @@ namespace BelbeTor.Tests
                 frmMain main = OpenDashboard(out List<string> navigated);
                 try
                 {
-                    ctlDashboard d = Field<ctlDashboard>(main, "dashboard");
+                    ctlDashboard d = Reach.Field<ctlDashboard>(main, "dashboard");
                     // Fails: Firewall, FTP, RDP, Application, Update, SQL, total.
                     Assert.Equal(new[] { "***", "2", "1", "***", "***", "***", "3" },
                         new[] { "labelControl10", "labelControl14", "labelControl12", "labelControl15", "labelControl24", "labelControl16", "labelControl8" }.Select(n => Text(d, n)));
@@ -171,9 +132,9 @@ namespace BelbeTor.Tests
                     Assert.Equal(new[] { "***", "1", "***", "***", "***", "2", "3", "2" },
                         new[] { "blockTypeOneLabel", "blockTypeThreeLabel", "blockTypeTwoLabel", "blockOtherLabel", "blockUnknownLabel", "labelControl13", "labelControl22", "firewallCountLabel" }.Select(n => Text(d, n)));
 
-                    Assert.Equal(new[] { "10.0.0.3", "10.0.0.2", "10.0.0.1" }, Addresses(Field<GridView>(d, "serviceGridView")));
-                    Assert.Equal(new[] { "10.0.0.5", "10.0.0.4", "10.0.0.1" }, Addresses(Field<GridView>(d, "LogView")));
-                    Assert.Equal(new[] { "10.0.0.7", "10.0.0.6" }, Addresses(Field<GridView>(d, "firewallGridView")));
+                    Assert.Equal(new[] { "10.0.0.3", "10.0.0.2", "10.0.0.1" }, Addresses(Reach.Field<GridView>(d, "serviceGridView")));
+                    Assert.Equal(new[] { "10.0.0.5", "10.0.0.4", "10.0.0.1" }, Addresses(Reach.Field<GridView>(d, "LogView")));
+                    Assert.Equal(new[] { "10.0.0.7", "10.0.0.6" }, Addresses(Reach.Field<GridView>(d, "firewallGridView")));
 
                     Assert.Equal(new[] { "FTP 2", "RDP 1" }, ChartPoints(d, "eventChart"));
                     Assert.Equal(new[] { "TR 2", "FR 1" }, ChartPoints(d, "CountryChart"));
@@ -186,7 +147,7 @@ namespace BelbeTor.Tests
                     Tick(d);
                     Assert.Equal("10.0.0.9", Text(d, "AddressBox"));
                     Assert.Equal("http://whois.domaintools.com/10.0.0.9", navigated.Last());
-                    Assert.Equal("10.0.0.9", Addresses(Field<GridView>(d, "serviceGridView")).First());
+                    Assert.Equal("10.0.0.9", Addresses(Reach.Field<GridView>(d, "serviceGridView")).First());
                     Assert.Equal("1", Text(d, "labelControl16"));
                     Assert.Equal("4", Text(d, "labelControl8"));
                     Assert.Empty(ui.Messages);
@@ -229,10 +190,10 @@ namespace BelbeTor.Tests
                         }
                     }
                     main = OpenDashboard(out _);
-                    service = Field<System.ServiceProcess.ServiceController>(main, "serviceController");
+                    service = Reach.Field<System.ServiceProcess.ServiceController>(main, "serviceController");
                     MethodInfo poll = typeof(frmMain).GetMethod("RefreshServiceStatus", Private);
-                    ctlDashboard d = Field<ctlDashboard>(main, "dashboard");
-                    Func<string[]> notRunning = () => items.Where(n => Field<LabelControl>(d, n).SuperTip.ToString().Contains(SettingsHelper.ProductNameFull)).ToArray();
+                    ctlDashboard d = Reach.Field<ctlDashboard>(main, "dashboard");
+                    Func<string[]> notRunning = () => items.Where(n => Reach.Field<LabelControl>(d, n).SuperTip.ToString().Contains(SettingsHelper.ProductNameFull)).ToArray();
                     Assert.Equal(items, notRunning());
 
                     // frmMain's poll sees the service run; the next refresh draws each item from its status.
@@ -266,7 +227,7 @@ namespace BelbeTor.Tests
         /// <summary>The chart's points as "argument value", from its first series over its DataSource.</summary>
         private static string[] ChartPoints(ctlDashboard dashboard, string chart)
         {
-            ChartControl control = Field<ChartControl>(dashboard, chart);
+            ChartControl control = Reach.Field<ChartControl>(dashboard, chart);
             Series series = control.Series[0];
             IList rows = (IList)ListBindingHelper.GetList(control.DataSource);
             var fields = ListBindingHelper.GetListItemProperties(rows);
@@ -292,21 +253,21 @@ namespace BelbeTor.Tests
                 frmMain main = OpenDashboard(out List<string> navigated);
                 try
                 {
-                    ctlDashboard d = Field<ctlDashboard>(main, "dashboard");
-                    GridView log = Field<GridView>(d, "LogView");
+                    ctlDashboard d = Reach.Field<ctlDashboard>(main, "dashboard");
+                    GridView log = Reach.Field<GridView>(d, "LogView");
                     log.RaiseRowCellClick(1, log.Columns["IPAddress"], MouseButtons.Left);
                     Assert.Equal("10.0.0.2", Text(d, "AddressBox"));
                     Assert.Equal("http://whois.domaintools.com/10.0.0.2", navigated.Last());
 
-                    Field<SimpleButton>(d, "simpleButton4").PerformClick();
+                    Reach.Field<SimpleButton>(d, "simpleButton4").PerformClick();
                     Assert.Equal("https://etrackdomesticus.com/?ip=127.0.0.1;10.0.0.2;", navigated.Last());
-                    Field<SimpleButton>(d, "simpleButton5").PerformClick();
+                    Reach.Field<SimpleButton>(d, "simpleButton5").PerformClick();
                     Assert.Equal("http://whois.domaintools.com/find/?q=127.0.0.1;10.0.0.2;127.0.0.1", navigated.Last());
 
-                    Field<TextEdit>(d, "AddressBox").Text = "127.0.0.1";
-                    Field<SimpleButton>(d, "simpleButton2").PerformClick();
+                    Reach.Field<TextEdit>(d, "AddressBox").Text = "127.0.0.1";
+                    Reach.Field<SimpleButton>(d, "simpleButton2").PerformClick();
                     Assert.Equal("127.0.0.1", Application.OpenForms.OfType<frmTracert>().Single().TraceArguments);
-                    Field<SimpleButton>(d, "simpleButton3").PerformClick();
+                    Reach.Field<SimpleButton>(d, "simpleButton3").PerformClick();
                     Assert.Equal("127.0.0.1", Application.OpenForms.OfType<frmWhois>().Single().Address);
                     Assert.Empty(ui.Messages);
                 }
@@ -330,11 +291,11 @@ namespace BelbeTor.Tests
                 frmMain main = OpenDashboard(out List<string> navigated);
                 try
                 {
-                    ctlDashboard d = Field<ctlDashboard>(main, "dashboard");
-                    TextEdit box = Field<TextEdit>(d, "AddressBox");
+                    ctlDashboard d = Reach.Field<ctlDashboard>(main, "dashboard");
+                    TextEdit box = Reach.Field<TextEdit>(d, "AddressBox");
                     int before = navigated.Count;
                     box.Text = address;
-                    Field<SimpleButton>(d, "simpleButton1").PerformClick();
+                    Reach.Field<SimpleButton>(d, "simpleButton1").PerformClick();
                     typeof(Control).GetMethod("OnKeyPress", Private).Invoke(box, new object[] { new KeyPressEventArgs('\r') });
 
                     string url = "http://whois.domaintools.com/" + address;
@@ -376,20 +337,20 @@ namespace BelbeTor.Tests
             AddBlock(Ip, "RDP", "TR");
             AddFirewallBlock(Ip, "TR");
             string[] seed = before.Split(' ');
-            Sql("INSERT INTO tbGlobalBlackList (IP, AddedDate, IsAllowed) VALUES (@p0, @p1, @p2)", Ip, DateTime.Now, seed.Contains("allowed"));
-            if (seed.Contains("white")) Sql("INSERT INTO tbWhiteList (IP) VALUES (@p0)", Ip);
-            if (seed.Contains("local")) Sql("INSERT INTO tbLocalBlackList (IP, AddedDate) VALUES (@p0, @p1)", Ip, DateTime.Now);
-            if (seed.Contains("dyn")) Sql("INSERT INTO tbDynamicBlockList (IPAddress, ExpireDate) VALUES (@p0, @p1)", Ip, DateTime.Now.AddHours(1));
-            if (seed.Contains("fails")) Sql("INSERT INTO tbFailCounters (IPAddress, LastFailDate, FailCount) VALUES (@p0, @p1, @p2)", Ip, DateTime.Now, 3);
+            TestDatabase.Execute("INSERT INTO tbGlobalBlackList (IP, AddedDate, IsAllowed) VALUES (@p0, @p1, @p2)", Ip, DateTime.Now, seed.Contains("allowed"));
+            if (seed.Contains("white")) TestDatabase.Execute("INSERT INTO tbWhiteList (IP) VALUES (@p0)", Ip);
+            if (seed.Contains("local")) TestDatabase.Execute("INSERT INTO tbLocalBlackList (IP, AddedDate) VALUES (@p0, @p1)", Ip, DateTime.Now);
+            if (seed.Contains("dyn")) TestDatabase.Execute("INSERT INTO tbDynamicBlockList (IPAddress, ExpireDate) VALUES (@p0, @p1)", Ip, DateTime.Now.AddHours(1));
+            if (seed.Contains("fails")) TestDatabase.Execute("INSERT INTO tbFailCounters (IPAddress, LastFailDate, FailCount) VALUES (@p0, @p1, @p2)", Ip, DateTime.Now, 3);
             using (UiDriver ui = new UiDriver())
             {
                 frmMain main = OpenDashboard(out _);
                 try
                 {
-                    ctlDashboard d = Field<ctlDashboard>(main, "dashboard");
-                    GridView grid = Field<GridView>(d, view);
+                    ctlDashboard d = Reach.Field<ctlDashboard>(main, "dashboard");
+                    GridView grid = Reach.Field<GridView>(d, view);
                     grid.RaisePopupMenuShowing(0, grid.Columns["IPAddress"]);
-                    BarButtonItem menuItem = Field<BarButtonItem>(d, item);
+                    BarButtonItem menuItem = Reach.Field<BarButtonItem>(d, item);
                     Assert.Equal(BarItemVisibility.Always, menuItem.Visibility);
                     ui.Answers.Enqueue(answer);
                     DateTime clicked = DateTime.Now;
@@ -398,7 +359,7 @@ namespace BelbeTor.Tests
                     Assert.Equal(after, State(Ip));
                     if (after.Contains("dyn") && !before.Contains("dyn"))
                     {
-                        DateTime expires = Convert.ToDateTime(Scalar("SELECT ExpireDate FROM tbDynamicBlockList WHERE IPAddress = @p0", Ip));
+                        DateTime expires = Convert.ToDateTime(TestDatabase.Scalar("SELECT ExpireDate FROM tbDynamicBlockList WHERE IPAddress = @p0", Ip));
                         Assert.InRange(expires, clicked.AddHours(6).AddSeconds(-1), DateTime.Now.AddHours(6).AddSeconds(1));
                     }
                 }
@@ -420,7 +381,7 @@ namespace BelbeTor.Tests
                 "SELECT COUNT(*) FROM tbGlobalBlackList WHERE IP = @p0 AND IsAllowed = 1"
             };
             string[] words = { "white", "local", "dyn", "fails", "allowed" };
-            return string.Join(" ", words.Where((w, i) => Convert.ToInt32(Scalar(queries[i], ip)) > 0));
+            return string.Join(" ", words.Where((w, i) => Convert.ToInt32(TestDatabase.Scalar(queries[i], ip)) > 0));
         }
 
         #endregion
@@ -436,15 +397,15 @@ namespace BelbeTor.Tests
                 frmMain main = OpenDashboard(out _);
                 try
                 {
-                    ctlDashboard d = Field<ctlDashboard>(main, "dashboard");
-                    DockPanel side = Field<DockPanel>(d, "SidePanel");
-                    DockPanel report = Field<DockPanel>(d, "dockPanel10");
-                    DockPanel blockLog = Field<DockPanel>(d, "dockPanel9");
+                    ctlDashboard d = Reach.Field<ctlDashboard>(main, "dashboard");
+                    DockPanel side = Reach.Field<DockPanel>(d, "SidePanel");
+                    DockPanel report = Reach.Field<DockPanel>(d, "dockPanel10");
+                    DockPanel blockLog = Reach.Field<DockPanel>(d, "dockPanel9");
                     report.Close();
                     blockLog.MakeFloat();
                     side.Width = 300;
 
-                    Field<BarButtonItem>(main, "biAdminPanelLock").PerformClick();
+                    Reach.Field<BarButtonItem>(main, "biAdminPanelLock").PerformClick();
 
                     Assert.True(report.Visible);
                     Assert.Same(d, blockLog.Parent);

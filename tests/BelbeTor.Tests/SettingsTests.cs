@@ -39,11 +39,6 @@ namespace BelbeTor.Tests
 
         #region Helpers
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         private void OpenSettings()
         {
             main = new frmMain();
@@ -54,7 +49,7 @@ namespace BelbeTor.Tests
 
         private void Click(string item)
         {
-            object control = Field<object>(form, item);
+            object control = Reach.Field<object>(form, item);
             if (control is BarItem bar)
             {
                 bar.PerformClick();
@@ -71,8 +66,8 @@ namespace BelbeTor.Tests
         /// <summary>The grids' DataMember is a hidden string (""): the test binds the list the code works on.</summary>
         private GridView BindList(string grid, string view, string table)
         {
-            Field<GridControl>(form, grid).DataMember = table;
-            return Field<GridView>(form, view);
+            Reach.Field<GridControl>(form, grid).DataMember = table;
+            return Reach.Field<GridView>(form, view);
         }
 
         private static GuardoDataSet.tbProgramConfigRow Stored()
@@ -82,29 +77,12 @@ namespace BelbeTor.Tests
             return table[0];
         }
 
-        private static void Sql(string sql, params object[] values)
-        {
-            SqlCeConnection conn = DbHelper.GetOpenedConnection();
-            try
-            {
-                using (SqlCeCommand cmd = new SqlCeCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                DbHelper.GiveConnection(conn);
-            }
-        }
-
         /// <summary>Starts the stand-in service with the schema's port and key; returns its command log.</summary>
         private string StartService()
         {
             serviceLog = Path.GetTempFileName();
             Environment.SetEnvironmentVariable("GUARDO_SERVICE_ARGS", "47800 GuardoLocalKey " + serviceLog);
-            ServiceController controller = Field<ServiceController>(main, "serviceController");
+            ServiceController controller = Reach.Field<ServiceController>(main, "serviceController");
             controller.Start();
             controller.Refresh();
             return serviceLog;
@@ -138,20 +116,20 @@ namespace BelbeTor.Tests
             using (UiDriver ui = new UiDriver())
             {
                 OpenSettings();
-                Assert.Equal("smtp.example.test", Field<TextEdit>(form, "smtpServerEdit").Text);
-                Assert.Equal("GuardoLocalKey", Field<TextEdit>(form, "securityKeyEdit").Text);
-                Assert.Equal(24m, Field<SpinEdit>(form, "blockHoursSpin").Value);
+                Assert.Equal("smtp.example.test", Reach.Field<TextEdit>(form, "smtpServerEdit").Text);
+                Assert.Equal("GuardoLocalKey", Reach.Field<TextEdit>(form, "securityKeyEdit").Text);
+                Assert.Equal(24m, Reach.Field<SpinEdit>(form, "blockHoursSpin").Value);
                 try
                 {
                     string log = StartService();
 
-                    Field<SpinEdit>(form, "blockHoursSpin").Value = 12;
+                    Reach.Field<SpinEdit>(form, "blockHoursSpin").Value = 12;
                     Click("barItemOne");
                     Assert.Equal(12, Stored().BlockHours);
                     Assert.Equal(12, SettingsHelper.Config.BlockHours);
                     Assert.Contains("CUSTOM 128", ServiceLog(log, "CUSTOM 128"));
 
-                    Field<SpinEdit>(form, "failBlockCountSpin").Value = 9;
+                    Reach.Field<SpinEdit>(form, "failBlockCountSpin").Value = 9;
                     form.Close();
                     Assert.True(ui.SawMessage("Do you want to save settings?"));
                     Assert.Equal(9, Stored().FailBlockCount);
@@ -175,10 +153,10 @@ namespace BelbeTor.Tests
             using (UiDriver ui = new UiDriver())
             {
                 OpenSettings();
-                object control = Field<object>(form, editor);
+                object control = Reach.Field<object>(form, editor);
                 if (control is CheckEdit check) check.Checked = true;
                 else ((TextEdit)control).Text = value;
-                Field<SpinEdit>(form, "blockHoursSpin").Value = 12;
+                Reach.Field<SpinEdit>(form, "blockHoursSpin").Value = 12;
 
                 Click("barItemOne");
 
@@ -194,11 +172,11 @@ namespace BelbeTor.Tests
             using (UiDriver ui = new UiDriver())
             {
                 OpenSettings();
-                GuardoDataSet data = Field<GuardoDataSet>(form, "dataSet");
+                GuardoDataSet data = Reach.Field<GuardoDataSet>(form, "dataSet");
                 GridView blackList = BindList("localBlackListGrid", "localBlackListView", "tbLocalBlackList");
                 GridView whiteList = BindList("whiteListGrid", "blackListGrid", "tbWhiteList");
-                TextEdit blackBox = Field<TextEdit>(form, "adminPasswordTextBox");
-                TextEdit whiteBox = Field<TextEdit>(form, "customMessageTextBox");
+                TextEdit blackBox = Reach.Field<TextEdit>(form, "adminPasswordTextBox");
+                TextEdit whiteBox = Reach.Field<TextEdit>(form, "customMessageTextBox");
 
                 foreach (string entry in new[] { "10.1.2.3", "3389", "10.1.2.3", "no-address" })
                 {
@@ -251,16 +229,16 @@ namespace BelbeTor.Tests
             using (UiDriver ui = new UiDriver())
             {
                 OpenSettings();
-                GuardoDataSet data = Field<GuardoDataSet>(form, "dataSet");
+                GuardoDataSet data = Reach.Field<GuardoDataSet>(form, "dataSet");
                 // The designer hides the page of the global blacklist and its refresh button (PageVisible =
                 // false) and nothing shows it: the test shows it to reach the button.
-                Field<XtraTabPage>(form, "whiteListTabPage").PageVisible = true;
+                Reach.Field<XtraTabPage>(form, "whiteListTabPage").PageVisible = true;
                 Click("helpButton");
                 Assert.Equal(new[] { "The service is not running." }, ui.Messages);
                 try
                 {
                     string log = StartService();
-                    Sql("INSERT INTO tbGlobalBlackList (IP, Country, AddedDate) VALUES (@p0, @p1, @p2)", "203.0.113.9", "TR", DateTime.Now);
+                    TestDatabase.Execute("INSERT INTO tbGlobalBlackList (IP, Country, AddedDate) VALUES (@p0, @p1, @p2)", "203.0.113.9", "TR", DateTime.Now);
 
                     Click("helpButton");
 
@@ -282,14 +260,14 @@ namespace BelbeTor.Tests
             using (UiDriver ui = new UiDriver())
             {
                 OpenSettings();
-                Field<SpinEdit>(form, "blockHoursSpin").Value = 6;
+                Reach.Field<SpinEdit>(form, "blockHoursSpin").Value = 6;
                 Click("urlScanSettingsButton");
                 Assert.Equal(6, Stored().BlockHours);
                 Assert.Contains("The restart command could not be sent to the service.", ui.Messages[0]);
                 try
                 {
                     string log = StartService();
-                    Field<SpinEdit>(form, "blockHoursSpin").Value = 8;
+                    Reach.Field<SpinEdit>(form, "blockHoursSpin").Value = 8;
 
                     Click("urlScanSettingsButton");
 
@@ -321,10 +299,10 @@ namespace BelbeTor.Tests
                     Click("testMailButton");
                     Assert.Equal(new[] { "Please enter missing values!" }, ui.Messages);
 
-                    Field<TextEdit>(form, "smtpServerEdit").Text = "127.0.0.1";
-                    Field<SpinEdit>(form, "smtpPortSpin").Value = ((IPEndPoint)listener.LocalEndpoint).Port;
-                    Field<TextEdit>(form, "senderMailAddressTextBox").Text = "guardo@example.test";
-                    Field<TextEdit>(form, "reportReceiverMailEdit").Text = "admin@example.test";
+                    Reach.Field<TextEdit>(form, "smtpServerEdit").Text = "127.0.0.1";
+                    Reach.Field<SpinEdit>(form, "smtpPortSpin").Value = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    Reach.Field<TextEdit>(form, "senderMailAddressTextBox").Text = "guardo@example.test";
+                    Reach.Field<TextEdit>(form, "reportReceiverMailEdit").Text = "admin@example.test";
                     Click("testMailButton");
 
                     Assert.True(sink.Join(10000));
@@ -390,14 +368,14 @@ namespace BelbeTor.Tests
                     Click("barItemTwo");
                     Assert.True(File.Exists(file));
 
-                    Field<SpinEdit>(form, "blockHoursSpin").Value = 30;
+                    Reach.Field<SpinEdit>(form, "blockHoursSpin").Value = 30;
                     Click("barItemOne");
                     Assert.Equal(30, Stored().BlockHours);
 
                     ui.OnFileDialog(file);
                     Click("barItemThree");
                     Assert.True(ui.SawMessage("The program settings will be replaced"));
-                    Assert.Equal(7m, Field<SpinEdit>(form, "blockHoursSpin").Value);
+                    Assert.Equal(7m, Reach.Field<SpinEdit>(form, "blockHoursSpin").Value);
                     GuardoDataSet.tbProgramConfigRow stored = Stored();
                     Assert.Equal(7, stored.BlockHours);
                     Assert.Equal("ABCDE-12345-FGHIJ-67", stored.ProductKey);

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Data.SqlServerCe;
 using System.IO;
 using GuardoBO.Service;
 
@@ -15,6 +16,34 @@ namespace BelbeTor.Tests
             DbHelper.Dispose();
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DatabaseFile"]));
             SettingsHelper.RefreshConfig();
+        }
+
+        /// <summary>Runs SQL with its values as @p0, @p1, ... (rows put in as the service would).</summary>
+        public static void Execute(string sql, params object[] values)
+        {
+            Run(sql, values, cmd => cmd.ExecuteNonQuery());
+        }
+
+        public static object Scalar(string sql, params object[] values)
+        {
+            return Run(sql, values, cmd => cmd.ExecuteScalar());
+        }
+
+        private static object Run(string sql, object[] values, Func<SqlCeCommand, object> run)
+        {
+            SqlCeConnection conn = DbHelper.GetOpenedConnection();
+            try
+            {
+                using (SqlCeCommand cmd = new SqlCeCommand(sql, conn))
+                {
+                    for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    return run(cmd);
+                }
+            }
+            finally
+            {
+                DbHelper.GiveConnection(conn);
+            }
         }
     }
 }

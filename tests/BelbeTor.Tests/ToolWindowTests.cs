@@ -46,19 +46,19 @@ namespace BelbeTor.Tests
         [Fact]
         public void FailCountersShowTheCountAskBeforeResetAndPreviewTheExport()
         {
-            Exec("INSERT INTO tbFailCounters (IPAddress, LastFailDate, FailCount) VALUES (@p0, @p1, @p2)", "10.0.0.1", DateTime.Now, 3);
-            Exec("INSERT INTO tbFailCounters (IPAddress, LastFailDate, FailCount) VALUES (@p0, @p1, @p2)", "10.0.0.2", DateTime.Now, 5);
+            TestDatabase.Execute("INSERT INTO tbFailCounters (IPAddress, LastFailDate, FailCount) VALUES (@p0, @p1, @p2)", "10.0.0.1", DateTime.Now, 3);
+            TestDatabase.Execute("INSERT INTO tbFailCounters (IPAddress, LastFailDate, FailCount) VALUES (@p0, @p1, @p2)", "10.0.0.2", DateTime.Now, 5);
             using (UiDriver ui = new UiDriver())
             {
                 frmFailCounters form = Open<frmFailCounters>("biFailCounters", "_FailCounters");
 
-                Assert.Equal(2, Field<GuardoDataSet>(form, "guardoDataSet").tbFailCounters.Count);
-                Assert.Contains("2", Field<BarStaticItem>(form, "barStaticItemCount").Caption);
+                Assert.Equal(2, Reach.Field<GuardoDataSet>(form, "guardoDataSet").tbFailCounters.Count);
+                Assert.Contains("2", Reach.Field<BarStaticItem>(form, "barStaticItemCount").Caption);
 
                 ui.Answers.Enqueue(DialogResult.No);
                 Click(form, "barButtonItemReset");
                 Assert.Single(ui.Messages);
-                Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM tbFailCounters"));
+                Assert.Equal(2L, TestDatabase.Scalar("SELECT COUNT(*) FROM tbFailCounters"));
 
                 Click(form, "barButtonItemExport");
                 Assert.Single(Application.OpenForms.OfType<PrintPreviewFormEx>());
@@ -70,16 +70,16 @@ namespace BelbeTor.Tests
         [InlineData("biFailLogs", "_FailLogs", "INSERT INTO tbEventHistory (EventDate, IPAddress, ServiceName) VALUES (@p0, @p1, 'FTP')")]
         public void LogWindowsListNewestFirstRefreshPreviewAndOpenWhoisOnAnAddress(string item, string field, string insert)
         {
-            Exec(insert, DateTime.Now.AddHours(-1), "10.0.0.1");
-            Exec(insert, DateTime.Now, "10.0.0.2");
+            TestDatabase.Execute(insert, DateTime.Now.AddHours(-1), "10.0.0.1");
+            TestDatabase.Execute(insert, DateTime.Now, "10.0.0.2");
             using (new UiDriver())
             {
                 Form form = Open<Form>(item, field);
-                GridView view = Field<GridView>(form, "gridView1");
+                GridView view = Reach.Field<GridView>(form, "gridView1");
                 Assert.Equal(2, view.RowCount);
                 Assert.Equal("10.0.0.2", view.GetDataRow(0)["IPAddress"]);
 
-                Exec(insert, DateTime.Now, "10.0.0.3");
+                TestDatabase.Execute(insert, DateTime.Now, "10.0.0.3");
                 Click(form, "barButtonItemRefresh");
                 Assert.Equal(3, view.RowCount);
                 Assert.Equal("10.0.0.3", view.GetDataRow(0)["IPAddress"]);
@@ -87,7 +87,7 @@ namespace BelbeTor.Tests
                 Click(form, "barButtonItemExport");
                 Assert.Single(Application.OpenForms.OfType<PrintPreviewFormEx>());
 
-                view.RaiseRowCellClick(1, Field<GridColumn>(form, "colIp"), MouseButtons.Left);
+                view.RaiseRowCellClick(1, Reach.Field<GridColumn>(form, "colIp"), MouseButtons.Left);
                 Assert.Equal("10.0.0.2", Application.OpenForms.OfType<frmWhois>().Single().Address);
             }
         }
@@ -101,17 +101,17 @@ namespace BelbeTor.Tests
             using (UiDriver ui = new UiDriver())
             {
                 frmActiveIPBlocks form = Open<frmActiveIPBlocks>("biActiveIPBlocks", "_ActiveIPBlocks");
-                GridView view = Field<GridView>(form, "gridView1");
+                GridView view = Reach.Field<GridView>(form, "gridView1");
                 Assert.Equal(2, view.RowCount);
                 view.FocusedRowHandle = 1;
 
                 ui.Answers.Enqueue(DialogResult.No);
                 Click(form, "barButtonItemUnblock");
-                Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM tbDynamicBlockList"));
+                Assert.Equal(2L, TestDatabase.Scalar("SELECT COUNT(*) FROM tbDynamicBlockList"));
 
                 Click(form, "barButtonItemUnblock");
                 Assert.True(ui.SawMessage("Voulez vous vraiment supprimer cette adresse"));
-                Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM tbDynamicBlockList WHERE IPAddress = '10.0.0.2'"));
+                Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM tbDynamicBlockList WHERE IPAddress = '10.0.0.2'"));
                 Assert.Equal(1, view.RowCount);
                 Assert.Equal("10.0.0.1", view.GetDataRow(0)["IPAddress"]);
             }
@@ -120,42 +120,42 @@ namespace BelbeTor.Tests
         [Fact]
         public void FirewallBlockLogWhitelistsTheSelectedAddressThroughMisc()
         {
-            Exec("INSERT INTO tbFirewallBlockLog (BlockDate, IPAddress, Port) VALUES (@p0, @p1, 3389)", DateTime.Now.AddHours(-1), "10.0.0.1");
-            Exec("INSERT INTO tbFirewallBlockLog (BlockDate, IPAddress, Port) VALUES (@p0, @p1, 3389)", DateTime.Now, "10.0.0.2");
+            TestDatabase.Execute("INSERT INTO tbFirewallBlockLog (BlockDate, IPAddress, Port) VALUES (@p0, @p1, 3389)", DateTime.Now.AddHours(-1), "10.0.0.1");
+            TestDatabase.Execute("INSERT INTO tbFirewallBlockLog (BlockDate, IPAddress, Port) VALUES (@p0, @p1, 3389)", DateTime.Now, "10.0.0.2");
             new tbDynamicBlockListTableAdapter().Insert("10.0.0.1", "test", "test", DateTime.Now.AddHours(1));
             using (UiDriver ui = new UiDriver())
             {
                 frmFirewallBlockLog form = Open<frmFirewallBlockLog>("biFirewallBlockLog", "_FirewallBlockLog");
-                GridView view = Field<GridView>(form, "gridView1");
+                GridView view = Reach.Field<GridView>(form, "gridView1");
                 Assert.Equal(2, view.RowCount);
                 view.FocusedRowHandle = 1;
 
                 Click(form, "barButtonItemWhitelist");
 
                 Assert.True(ui.SawMessage("Adresse Ajoutée a la liste blanche"));
-                Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM tbWhiteList WHERE IP = '10.0.0.1'"));
-                Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM tbDynamicBlockList"));
+                Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM tbWhiteList WHERE IP = '10.0.0.1'"));
+                Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM tbDynamicBlockList"));
             }
         }
 
         [Fact]
         public void FirewallSchedulesSaveEditedAndAddedRows()
         {
-            Exec("INSERT INTO tbFirewallSchedules (Name, StartTime, EndTime, IsActive) VALUES ('night', @p0, @p1, 1)", DateTime.Today, DateTime.Today.AddHours(6));
+            TestDatabase.Execute("INSERT INTO tbFirewallSchedules (Name, StartTime, EndTime, IsActive) VALUES ('night', @p0, @p1, 1)", DateTime.Today, DateTime.Today.AddHours(6));
             using (new UiDriver())
             {
                 frmFirewallSchedules form = Open<frmFirewallSchedules>("biFirewallSchedules", "_FirewallSchedules");
-                GridView view = Field<GridView>(form, "gridView1");
+                GridView view = Reach.Field<GridView>(form, "gridView1");
                 Assert.Equal(1, view.RowCount);
 
                 view.GetDataRow(0)["Name"] = "weekend";
                 Click(form, "barButtonItemAdd");
                 Assert.Equal(2, view.RowCount);
                 view.GetDataRow(view.FocusedRowHandle)["Name"] = "lunch";
-                Pump(() => Scalar("SELECT COUNT(*) FROM tbFirewallSchedules WHERE Name = 'lunch'") == 1);
+                Pump(() => TestDatabase.Scalar("SELECT COUNT(*) FROM tbFirewallSchedules WHERE Name = 'lunch'").Equals(1L));
 
-                Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM tbFirewallSchedules WHERE Name = 'weekend'"));
-                Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM tbFirewallSchedules"));
+                Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM tbFirewallSchedules WHERE Name = 'weekend'"));
+                Assert.Equal(2L, TestDatabase.Scalar("SELECT COUNT(*) FROM tbFirewallSchedules"));
             }
         }
 
@@ -165,21 +165,21 @@ namespace BelbeTor.Tests
             using (UiDriver ui = new UiDriver())
             {
                 frmWhois alone = Open<frmWhois>("biWhoIs", "_Whois");
-                Assert.True(Field<PanelControl>(alone, "panelAddress").Visible);
-                Field<TextEdit>(alone, "AddressBox").Text = "192.0.2.7";
-                Press(Field<SimpleButton>(alone, "btnLookup"));
+                Assert.True(Reach.Field<PanelControl>(alone, "panelAddress").Visible);
+                Reach.Field<TextEdit>(alone, "AddressBox").Text = "192.0.2.7";
+                Press(Reach.Field<SimpleButton>(alone, "btnLookup"));
                 Assert.Equal("192.0.2.7", alone.Address);
 
-                Field<TextEdit>(alone, "AddressBox").Text = "not-an-address";
-                Press(Field<SimpleButton>(alone, "btnLookup"));
+                Reach.Field<TextEdit>(alone, "AddressBox").Text = "not-an-address";
+                Press(Reach.Field<SimpleButton>(alone, "btnLookup"));
                 Assert.Equal(new[] { "Please select a valid IP Adress!" }, ui.Messages);
                 Assert.Equal("192.0.2.7", alone.Address);
 
-                Field<TextEdit>(Dashboard, "AddressBox").Text = "192.0.2.9";
-                Press(Field<SimpleButton>(Dashboard, "simpleButton3"));
+                Reach.Field<TextEdit>(Dashboard, "AddressBox").Text = "192.0.2.9";
+                Press(Reach.Field<SimpleButton>(Dashboard, "simpleButton3"));
                 frmWhois given = Application.OpenForms.OfType<frmWhois>().Single(f => f != alone);
-                Assert.False(Field<PanelControl>(given, "panelAddress").Visible);
-                Assert.Equal("192.0.2.9", Field<TextEdit>(given, "AddressBox").Text);
+                Assert.False(Reach.Field<PanelControl>(given, "panelAddress").Visible);
+                Assert.Equal("192.0.2.9", Reach.Field<TextEdit>(given, "AddressBox").Text);
             }
         }
 
@@ -190,11 +190,11 @@ namespace BelbeTor.Tests
             Environment.SetEnvironmentVariable("PATH", Path.Combine(RepoRoot(), "stubs", "tracert") + Path.PathSeparator + path);
             try
             {
-                Field<TextEdit>(Dashboard, "AddressBox").Text = "127.0.0.1";
-                Press(Field<SimpleButton>(Dashboard, "simpleButton2"));
+                Reach.Field<TextEdit>(Dashboard, "AddressBox").Text = "127.0.0.1";
+                Press(Reach.Field<SimpleButton>(Dashboard, "simpleButton2"));
                 frmTracert form = Application.OpenForms.OfType<frmTracert>().Single();
                 Assert.Equal("127.0.0.1", form.TraceArguments);
-                TextBox output = Field<TextBox>(form, "txtOutput");
+                TextBox output = Reach.Field<TextBox>(form, "txtOutput");
                 Pump(() => output.Text.Contains("1  localhost (127.0.0.1)"));
                 Assert.StartsWith("traceroute to 127.0.0.1", output.Text);
             }
@@ -208,20 +208,20 @@ namespace BelbeTor.Tests
 
         private ctlDashboard Dashboard
         {
-            get { return Field<ctlDashboard>(main, "dashboard"); }
+            get { return Reach.Field<ctlDashboard>(main, "dashboard"); }
         }
 
         private T Open<T>(string item, string field) where T : Form
         {
             Click(main, item);
-            T form = Field<T>(main, field);
+            T form = Reach.Field<T>(main, field);
             Application.DoEvents();
             return form;
         }
 
         private static void Click(object owner, string item)
         {
-            Field<BarItem>(owner, item).PerformClick();
+            Reach.Field<BarItem>(owner, item).PerformClick();
             Application.DoEvents();
         }
 
@@ -230,11 +230,6 @@ namespace BelbeTor.Tests
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
             Application.DoEvents();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
         /// <summary>Runs the UI until the condition holds (or 10 seconds pass).</summary>
@@ -246,48 +241,6 @@ namespace BelbeTor.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
-        }
-
-        private static void Exec(string sql, params object[] values)
-        {
-            SqlCeConnection conn = DbHelper.GetOpenedConnection();
-            try
-            {
-                using (SqlCeCommand cmd = Command(conn, sql, values))
-                {
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                DbHelper.GiveConnection(conn);
-            }
-        }
-
-        private static long Scalar(string sql, params object[] values)
-        {
-            SqlCeConnection conn = DbHelper.GetOpenedConnection();
-            try
-            {
-                using (SqlCeCommand cmd = Command(conn, sql, values))
-                {
-                    return Convert.ToInt64(cmd.ExecuteScalar());
-                }
-            }
-            finally
-            {
-                DbHelper.GiveConnection(conn);
-            }
-        }
-
-        private static SqlCeCommand Command(SqlCeConnection conn, string sql, object[] values)
-        {
-            SqlCeCommand cmd = new SqlCeCommand(sql, conn);
-            for (int i = 0; i < values.Length; i++)
-            {
-                cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            }
-            return cmd;
         }
 
         private static string RepoRoot([CallerFilePath] string file = "")
