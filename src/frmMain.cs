@@ -193,6 +193,7 @@ namespace BelbeTor
 
             Assembly _AssemblyReflect = Assembly.GetExecutingAssembly();
             biAbout.Caption = "eGuardo " + _AssemblyReflect.GetName().Version.ToString();
+            bool licenceChecked = false;
 
             try
             {
@@ -244,6 +245,7 @@ namespace BelbeTor
                         // remaining start-up steps.
                         SplashScreenManager.ShowForm(this, typeof(frmSplash), true, true, false);
                     }
+                    licenceChecked = true;
 
                     dashboard.StartDashboard();
                     RefreshLicenseStatus();
@@ -269,6 +271,12 @@ namespace BelbeTor
                 catch (Exception ex)
                 {
                     XtraMessageBox.Show("Program başlatılırken hata oluştu. Hata Mesajı: " + ex.Message, "Başlatma Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    // A start that failed before the licence check passed ends as a failed licence check does.
+                    if (!licenceChecked)
+                    {
+                        Close();
+                        return;
+                    }
                 }
             }
             finally

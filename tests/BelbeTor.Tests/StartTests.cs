@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -65,6 +66,31 @@ namespace BelbeTor.Tests
             finally
             {
                 File.Delete(licence);
+            }
+        }
+
+        [Fact]
+        public void AStartThatCannotReadTheDatabaseEndsWithoutTheMainWindow()
+        {
+            TestDatabase.Reset();
+            DbHelper.Dispose();
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DatabaseFile"]), "not a database");
+            // As at a real start, the settings are read from the file, not from an earlier test's copy.
+            typeof(SettingsHelper).GetField("_config", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            using (UiDriver ui = new UiDriver())
+            {
+                // The file is readable again once the start-up error has shown (as when a lock is let go).
+                Func<string, string, MessageBoxButtons, DialogResult> answer = XtraMessageBox.ShowHandler;
+                XtraMessageBox.ShowHandler = (text, caption, buttons) => { TestDatabase.Reset(); return answer(text, caption, buttons); };
+                bool mainShown = false;
+                ui.OnOpen<frmMain>(main => { mainShown = true; main.Close(); });
+
+                frmMain form = new frmMain();
+                Application.Run(form);
+
+                Assert.True(ui.SawMessage("Program başlatılırken hata oluştu"));
+                Assert.False(mainShown);
+                Assert.True(form.IsDisposed);
             }
         }
 
