@@ -174,7 +174,7 @@ namespace BelbeTor.GuardoDataSetTableAdapters
                     }
                     if (row.RowState == DataRowState.Added)
                     {
-                        using (SqlCeCommand cmd = new SqlCeCommand("SELECT last_insert_rowid()", conn))
+                        using (SqlCeCommand cmd = new SqlCeCommand("SELECT @@IDENTITY", conn))
                         {
                             row[keyColumn] = Convert.ToInt32(cmd.ExecuteScalar());
                         }
@@ -332,7 +332,7 @@ namespace BelbeTor.GuardoDataSetTableAdapters
         /// </summary>
         public int FillTop25(GuardoDataSet.tbEventHistoryDataTable dataTable)
         {
-            return FillWith(dataTable, "SELECT * FROM tbEventHistory ORDER BY EventHistoryRecordID DESC LIMIT 25");
+            return FillWith(dataTable, "SELECT TOP (25) * FROM tbEventHistory ORDER BY EventHistoryRecordID DESC");
         }
     }
 
@@ -345,7 +345,7 @@ namespace BelbeTor.GuardoDataSetTableAdapters
 
         public int FillTop25(GuardoDataSet.tbBlockLogDataTable dataTable)
         {
-            return FillWith(dataTable, "SELECT * FROM tbBlockLog ORDER BY EventLogRecordID DESC LIMIT 25");
+            return FillWith(dataTable, "SELECT TOP (25) * FROM tbBlockLog ORDER BY EventLogRecordID DESC");
         }
     }
 
@@ -358,7 +358,7 @@ namespace BelbeTor.GuardoDataSetTableAdapters
 
         public int FillTop50(GuardoDataSet.tbFirewallBlockLogDataTable dataTable)
         {
-            return FillWith(dataTable, "SELECT * FROM tbFirewallBlockLog ORDER BY FirewallBlockLogID DESC LIMIT 50");
+            return FillWith(dataTable, "SELECT TOP (50) * FROM tbFirewallBlockLog ORDER BY FirewallBlockLogID DESC");
         }
     }
 

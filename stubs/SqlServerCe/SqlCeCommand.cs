@@ -1,7 +1,9 @@
 // Stand-in for System.Data.SqlServerCe.SqlCeCommand and SqlCeParameterCollection (SQL Server
-// Compact, Windows-only): runs the SQL text on SQLite through Mono.Data.Sqlite.
+// Compact, Windows-only): runs the SQL text on SQLite through Mono.Data.Sqlite, rewriting the few
+// parts of SQL Server Compact's dialect that the program uses and SQLite writes otherwise.
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
@@ -15,6 +17,8 @@ namespace System.Data.SqlServerCe
 
         private SqlCeConnection connection;
 
+        private string commandText;
+
         public SqlCeCommand(string commandText, SqlCeConnection connection)
         {
             Parameters = new SqlCeParameterCollection(inner.Parameters);
@@ -24,8 +28,29 @@ namespace System.Data.SqlServerCe
 
         public override string CommandText
         {
-            get { return inner.CommandText; }
-            set { inner.CommandText = value; }
+            get { return commandText; }
+            set
+            {
+                commandText = value;
+                inner.CommandText = ToSqlite(value);
+            }
+        }
+
+        /// <summary>
+        /// SQL Server Compact's SQL as SQLite takes it: SELECT TOP (n) ... as SELECT ... LIMIT n,
+        /// @@IDENTITY as last_insert_rowid(), and an INT IDENTITY(1,1) PRIMARY KEY column as
+        /// INTEGER PRIMARY KEY AUTOINCREMENT.
+        /// </summary>
+        private static string ToSqlite(string sql)
+        {
+            if (sql == null)
+            {
+                return null;
+            }
+            const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.Singleline;
+            sql = Regex.Replace(sql, @"^\s*SELECT\s+TOP\s*\(\s*(\d+)\s*\)(.*?)\s*$", "SELECT$2 LIMIT $1", Options);
+            sql = Regex.Replace(sql, "@@IDENTITY", "last_insert_rowid()", Options);
+            return Regex.Replace(sql, @"\bINT\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)\s+PRIMARY\s+KEY\b", "INTEGER PRIMARY KEY AUTOINCREMENT", Options);
         }
 
         public override int CommandTimeout

@@ -90,8 +90,9 @@ namespace GuardoBO.Service
         }
 
         /// <summary>
-        /// Runs the schema (tables and the one tbProgramConfig row) into a new file, which takes
-        /// the database's name only once complete.
+        /// Runs the schema (tables and the one tbProgramConfig row), one statement at a time as
+        /// SQL Server Compact takes them, into a new file, which takes the database's name only
+        /// once complete.
         /// </summary>
         private static void CreateDatabase(string file)
         {
@@ -102,9 +103,16 @@ namespace GuardoBO.Service
             using (SqlCeConnection conn = new SqlCeConnection("Data Source=" + newFile))
             {
                 conn.Open();
-                using (SqlCeCommand cmd = new SqlCeCommand(schema, conn))
+                foreach (string statement in schema.Split(';'))
                 {
-                    cmd.ExecuteNonQuery();
+                    if (string.IsNullOrWhiteSpace(statement))
+                    {
+                        continue;
+                    }
+                    using (SqlCeCommand cmd = new SqlCeCommand(statement, conn))
+                    {
+                        cmd.ExecuteNonQuery();
+                    }
                 }
             }
             File.Move(newFile, file);
