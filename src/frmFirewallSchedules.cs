@@ -136,6 +136,7 @@ namespace BelbeTor
         {
             guardoDataSet.tbFirewallSchedules.Rows.Add(guardoDataSet.tbFirewallSchedules.NewRow());
             gridView1.FocusedRowHandle = gridView1.RowCount - 1;
+            barStaticItemCount.Caption = "Records: " + guardoDataSet.tbFirewallSchedules.Count.ToString();
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraCharts (ChartControl, Series) of DevExpress's Windows Forms controls: a plain
-// panel that draws its first series' values from DataSource as horizontal bars.
+// panel that draws its first series' values from DataSource as horizontal bars, again when the bound list changes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,6 +35,7 @@ namespace DevExpress.XtraCharts
     public class ChartControl : Control
     {
         private object dataSource;
+        private IBindingList boundList;
 
         public ChartControl()
         {
@@ -42,7 +43,19 @@ namespace DevExpress.XtraCharts
             BackColor = Color.White;
         }
 
-        public object DataSource { get { return dataSource; } set { dataSource = value; Invalidate(); } }
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                if (boundList != null) boundList.ListChanged -= OnBoundListChanged;
+                dataSource = value;
+                boundList = value == null ? null : ListBindingHelper.GetList(value) as IBindingList;
+                if (boundList != null) boundList.ListChanged += OnBoundListChanged;
+                Invalidate();
+            }
+        }
+
         public List<Series> Series { get; } = new List<Series>();
 
         protected override void OnPaint(PaintEventArgs e)
@@ -67,6 +80,11 @@ namespace DevExpress.XtraCharts
                 e.Graphics.FillRectangle(Brushes.SteelBlue, barLeft, y + 2, Math.Max(1, length), rowHeight - 4);
                 e.Graphics.DrawString(points[i].Value.ToString(), Font, Brushes.Black, barLeft + length + 4, y);
             }
+        }
+
+        private void OnBoundListChanged(object sender, ListChangedEventArgs e)
+        {
+            Invalidate();
         }
 
         private static double ToDouble(object value)

@@ -246,7 +246,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     /// <summary>
     /// The grid's rows and columns. One row is selected at a time: the focused one. Rows are deleted only
-    /// through DeleteRow/DeleteSelectedRows (the callers ask first).
+    /// through DeleteRow/DeleteSelectedRows (the callers ask first), and only from a list that allows removal.
     /// </summary>
     public class GridView : BaseView
     {
@@ -318,7 +318,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void DeleteRow(int rowHandle)
         {
-            if (rowHandle >= 0 && rowHandle < RowCount) List.RemoveAt(rowHandle);
+            if (rowHandle >= 0 && rowHandle < RowCount && List.AllowRemove) List.RemoveAt(rowHandle);
         }
 
         public void DeleteSelectedRows()
@@ -361,12 +361,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             DataGridViewColumn shown = grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == column);
             Rectangle cell = grid.GetCellDisplayRectangle(shown.Index, rowHandle, false);
             OnPopupMenuShowing(new Point(grid.Left + cell.X + cell.Width / 2, grid.Top + cell.Y + cell.Height / 2));
-        }
-
-        /// <summary>Presses a key in the grid.</summary>
-        public void RaiseKeyDown(Keys keyData)
-        {
-            OnKeyDown(new KeyEventArgs(keyData));
         }
 
         #endregion

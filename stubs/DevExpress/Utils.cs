@@ -44,8 +44,6 @@ namespace DevExpress.Utils
     public class AppearanceOptions
     {
         public bool UseFont { get; set; }
-        public bool UseForeColor { get; set; }
-        public bool UseBackColor { get; set; }
     }
 
     /// <summary>Looks of a control or element; read by the controls that paint with it.</summary>
@@ -115,13 +113,11 @@ namespace DevExpress.Utils
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
     {
-        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, ToolTipControlInfo info)
+        public ToolTipControllerGetActiveObjectInfoEventArgs(ToolTipControlInfo info)
         {
-            SelectedControl = control;
             Info = info;
         }
 
-        public Control SelectedControl { get; }
         public ToolTipControlInfo Info { get; set; }
     }
 
@@ -189,7 +185,7 @@ namespace DevExpress.Utils
         {
             SuperToolTip tip;
             if (control == null || !tips.TryGetValue(control, out tip)) return false;
-            ToolTipControllerGetActiveObjectInfoEventArgs info = new ToolTipControllerGetActiveObjectInfoEventArgs(control, new ToolTipControlInfo(control, tip));
+            ToolTipControllerGetActiveObjectInfoEventArgs info = new ToolTipControllerGetActiveObjectInfoEventArgs(new ToolTipControlInfo(control, tip));
             GetActiveObjectInfo?.Invoke(this, info);
             if (info.Info == null || info.Info.SuperTip == null) return false;
             ToolTipControllerShowEventArgs show = new ToolTipControllerShowEventArgs { SuperTip = info.Info.SuperTip };

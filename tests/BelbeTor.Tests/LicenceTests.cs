@@ -113,7 +113,7 @@ namespace BelbeTor.Tests
                         Activate(dialog, Key, "M1");
 
                         Assert.Equal(Key, SettingsHelper.Config.ProductKey);
-                        Assert.StartsWith(message, ui.Messages.Single(m => m.StartsWith(message)));
+                        Assert.Single(ui.Messages, m => m.StartsWith(message));
                         // A refusal clears the local licence data; no answer at all leaves it.
                         Assert.Equal(serverUp, SettingsHelper.Config.IsCustomerIdNull());
                         Assert.Equal(serverUp, SettingsHelper.Config.IsTrialStartDateNull() && SettingsHelper.Config.IsTrialEndDateNull());

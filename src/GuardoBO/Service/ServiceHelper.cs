@@ -121,7 +121,6 @@ namespace GuardoBO.Service
         {
             ServiceInfo info = new ServiceInfo();
             info.ServiceName = name;
-            info.DisplayName = name;
             try
             {
                 using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ServicesKey + @"\" + name))
@@ -131,7 +130,6 @@ namespace GuardoBO.Service
                         info.FinalStatusCode = EnmDashItemStatus.None;
                         return info;
                     }
-                    info.DisplayName = Convert.ToString(key.GetValue("DisplayName", name));
                     int start = Convert.ToInt32(key.GetValue("Start", 3));
                     info.FinalStatusCode = start == 4 ? EnmDashItemStatus.Disable
                         : start == 3 ? EnmDashItemStatus.Inactive

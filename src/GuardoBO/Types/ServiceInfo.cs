@@ -6,7 +6,6 @@ namespace GuardoBO.Types
     public class ServiceInfo
     {
         public string ServiceName;
-        public string DisplayName;
         /// <summary>
         /// The item's status, an EnmDashItemStatus value.
         /// </summary>
