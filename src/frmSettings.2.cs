@@ -233,8 +233,9 @@ namespace BelbeTor
                 }
 
                 // Only hour and minute are compared, so a stored value with a different date or
-                // seconds but the same clock time counts as unchanged.
-                if (row.ReportSendTime.Hour != ((DateTime)this.reportSendTimeEdit.EditValue).Hour || row.ReportSendTime.Minute != ((DateTime)this.reportSendTimeEdit.EditValue).Minute)
+                // seconds but the same clock time counts as unchanged. An empty editor keeps the
+                // stored time.
+                if (this.reportSendTimeEdit.EditValue != null && (row.ReportSendTime.Hour != ((DateTime)this.reportSendTimeEdit.EditValue).Hour || row.ReportSendTime.Minute != ((DateTime)this.reportSendTimeEdit.EditValue).Minute))
                 {
                     isRefresh = true;
                     isValueChanged = true;
@@ -519,8 +520,8 @@ namespace BelbeTor
         private void SendTestMail(object sender, EventArgs e)
         {
             // Saves without a prompt and reloads, so the checks below read the stored row, not the
-            // form fields.
-            SaveSettings(false);
+            // form fields. A field that fails its check has been reported, and no mail is sent.
+            if (!SaveSettings(false)) return;
 
             LoadData();
 

@@ -27,6 +27,8 @@ namespace BelbeTor
             OpenFileDialog od = new OpenFileDialog();
             od.Filter = Talnono.ConfiguraSs.ToString() + "|*.cfx";
             od.ShowDialog();
+            // Released once closed; the chosen FileName stays readable.
+            od.Dispose();
 
             // A cancelled dialog leaves FileName empty, so nothing is read.
             if (string.IsNullOrWhiteSpace(od.FileName)) return;

@@ -187,8 +187,13 @@ namespace BelbeTor
             ribbonControl.ToolTipController.BeforeShow += OnToolTipBeforeShow;
             
             // Data must be loaded before the controls are filled, because LoadSettingsIntoControls
-            // reads the first config row.
+            // reads the first config row. A failed load has been reported, and the window closes.
             LoadData();
+            if (this.dataSet.tbProgramConfig.Count == 0)
+            {
+                Close();
+                return;
+            }
             LoadSettingsIntoControls();
 
             // The flag is cleared so the startup tab is forced only on the first opening after

@@ -43,11 +43,13 @@ namespace BelbeTor.Helpers
 
             try
             {
-                Process proc = Process.Start(procStartInfo);
                 // Blocks the calling thread until the tool exits, so the change has been applied
                 // by the time this returns. Launch or wait errors are ignored and the method
-                // returns normally.
-                proc.WaitForExit();
+                // returns normally. The process handle is released once the wait ends.
+                using (Process proc = Process.Start(procStartInfo))
+                {
+                    proc.WaitForExit();
+                }
             }
             catch
             {
@@ -77,8 +79,10 @@ namespace BelbeTor.Helpers
 
             try
             {
-                Process proc = Process.Start(procStartInfo);
-                proc.WaitForExit();
+                using (Process proc = Process.Start(procStartInfo))
+                {
+                    proc.WaitForExit();
+                }
             }
             catch
             {
