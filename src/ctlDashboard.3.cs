@@ -16,6 +16,7 @@ namespace BelbeTor
         /// </summary>
         private void UpdateStatusIndicators(EnmDashItemStatus guardo, EnmDashItemStatus wipeDns, EnmDashItemStatus wipeWww, EnmDashItemStatus wipeHosts, EnmDashItemStatus wipeRegistry, EnmDashItemStatus wipeBrowserCache, bool urlscan_installed)
         {
+            // dashboardPaused is the service state SetDefaults takes from frmMain: true while it runs.
             // When dashboardPaused is false, none of the status arguments are read. All seven
             // items get Cancel24, and each body line starts with ProductNameFull. Only the first
             // item's title also starts with ProductNameFull.

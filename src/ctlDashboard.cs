@@ -429,6 +429,9 @@ namespace BelbeTor
       InitializeMenu();
       LoadChartData();
       MainForm.ServiceStatusChanged += new frmMain.ServiceStatusChangedHandler(SetDefaults);
+      // frmMain reports changes only, and its timer may have seen the service start before this
+      // point (while a start-up dialog was open), so the present state is taken here.
+      SetDefaults(MainForm.serviceController.Status == System.ServiceProcess.ServiceControllerStatus.Running);
       SaveLayout();
       RefreshDashboard();
       ReportBrowser.Navigate(ResourceStrings.StringLookup.GetString(1462));

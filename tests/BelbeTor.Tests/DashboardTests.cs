@@ -45,8 +45,11 @@ namespace BelbeTor.Tests
             TestDatabase.Execute("INSERT INTO tbFirewallBlockLog (BlockDate, IPAddress, Port, Country) VALUES (@p0, @p1, @p2, @p3)", DateTime.Now, ip, 3389, country);
         }
 
-        /// <summary>frmMain shown without its Load, then StartDashboard as Load runs it; the URLs its report browser is sent to.</summary>
-        private static frmMain OpenDashboard(out List<string> navigated)
+        /// <summary>
+        /// frmMain shown without its Load, then StartDashboard as Load runs it; the URLs its report browser is sent to.
+        /// beforeStart runs first, as frmMain's timers may run while a start-up dialog is open.
+        /// </summary>
+        private static frmMain OpenDashboard(out List<string> navigated, Action<frmMain> beforeStart = null)
         {
             frmMain main = new frmMain();
             SplashScreenManager.CloseForm(false);
@@ -54,6 +57,7 @@ namespace BelbeTor.Tests
             main.Show();
             ctlDashboard dashboard = Reach.Field<ctlDashboard>(main, "dashboard");
             navigated = RecordNavigation(Reach.Field<WebBrowser>(dashboard, "ReportBrowser"));
+            beforeStart?.Invoke(main);
             typeof(ctlDashboard).GetMethod("StartDashboard", Private).Invoke(dashboard, null);
             return main;
         }
@@ -189,24 +193,29 @@ namespace BelbeTor.Tests
                             if (values[i] != null) key.SetValue(i == 1 ? "EnableFirewall" : "Start", values[i]);
                         }
                     }
-                    main = OpenDashboard(out _);
-                    service = Reach.Field<System.ServiceProcess.ServiceController>(main, "serviceController");
                     MethodInfo poll = typeof(frmMain).GetMethod("RefreshServiceStatus", Private);
+                    // The service runs, and frmMain's poll has seen it before the dashboard starts.
+                    main = OpenDashboard(out _, m =>
+                    {
+                        service = Reach.Field<System.ServiceProcess.ServiceController>(m, "serviceController");
+                        service.Start();
+                        poll.Invoke(m, null);
+                    });
                     ctlDashboard d = Reach.Field<ctlDashboard>(main, "dashboard");
                     Func<string[]> notRunning = () => items.Where(n => Reach.Field<LabelControl>(d, n).SuperTip.ToString().Contains(SettingsHelper.ProductNameFull)).ToArray();
-                    Assert.Equal(items, notRunning());
-
-                    // frmMain's poll sees the service run; the next refresh draws each item from its status.
-                    service.Start();
-                    poll.Invoke(main, null);
-                    Tick(d);
-                    // Firewall, FTP, RDP, SQL, Application, IIS, Update: only disabled RDP has no branch, so it keeps its text.
-                    Assert.Equal(new[] { "labelControl5" }, notRunning());
+                    Assert.Empty(notRunning());
 
                     service.Stop();
                     poll.Invoke(main, null);
                     Tick(d);
                     Assert.Equal(items, notRunning());
+
+                    // frmMain's poll sees the service run again; the next refresh draws each item from its status.
+                    service.Start();
+                    poll.Invoke(main, null);
+                    Tick(d);
+                    // Firewall, FTP, RDP, SQL, Application, IIS, Update: only disabled RDP has no branch, so it keeps its text.
+                    Assert.Equal(new[] { "labelControl5" }, notRunning());
                 }
                 finally
                 {
