@@ -17,7 +17,7 @@ namespace BelbeTor.Helpers
     /// </summary>
     public class Misc
     {
-        static string log_src = "BelbeTor.Helpers.Misc";
+        static string logSource = "BelbeTor.Helpers.Misc";
 
         /// <summary>
         /// Enables the URLScan filter DLL through urlscanconfig.exe. Returns silently when URLScan
@@ -95,7 +95,7 @@ namespace BelbeTor.Helpers
         /// Removes a temporary block after a confirmation whose default button is No. Returns false
         /// when declined or on error, and true otherwise.
         /// </summary>
-        internal static bool UnblockIpAddress(string ipaddr, frmMain frmMain_Instance)
+        internal static bool UnblockIpAddress(string ipAddress, frmMain mainForm)
         {
             DialogResult dr =
                 XtraMessageBox.Show("Voulez vous vraiment supprimer cette adresse ???",
@@ -115,15 +115,15 @@ namespace BelbeTor.Helpers
 
                     // Counters are cleared even when the address has no dynamic block, so later
                     // failures count from zero.
-                    _q.ClearIPFailCounters(ipaddr);
+                    _q.ClearIPFailCounters(ipAddress);
 
                     // Only a single deleted row triggers the config reload. Zero deleted rows
                     // still reports success.
-                    refreshSummary = _q.DeleteIPFromDynamicBlockList(ipaddr) == 1;
+                    refreshSummary = _q.DeleteIPFromDynamicBlockList(ipAddress) == 1;
 
                     if (refreshSummary)
                     {
-                        frmMain_Instance.ReloadServiceConfig();
+                        mainForm.ReloadServiceConfig();
                     }
                     XtraMessageBox.Show(
                         "Adresse supprimée",
@@ -142,7 +142,7 @@ namespace BelbeTor.Helpers
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
 
-                    LogManager.WriteLog(log_src, "DeleteIPFromLocalBlackList", ex.Message, EventLogEntryType.Error);
+                    LogManager.WriteLog(logSource, "DeleteIPFromLocalBlackList", ex.Message, EventLogEntryType.Error);
                     return false;
                 }
                 finally
@@ -165,7 +165,7 @@ namespace BelbeTor.Helpers
         /// <summary>
         /// Whitelists an address and lifts every block on it. Declining the prompt returns false.
         /// </summary>
-        internal static bool WhitelistIpAddress(string ipaddr, frmMain frmMain_Instance)
+        internal static bool WhitelistIpAddress(string ipAddress, frmMain mainForm)
         {
             DialogResult dr =
                XtraMessageBox.Show("Voulez vous vraiment supprimer cette adresse de la liste noire globale ???",
@@ -187,7 +187,7 @@ namespace BelbeTor.Helpers
                 try
                 {
                     whitelist_ta.Connection = conn;
-                    whitelist_ta.FillByIPAddress(whitelist_dt, ipaddr);
+                    whitelist_ta.FillByIPAddress(whitelist_dt, ipAddress);
 
                     bool bResult = false;
 
@@ -202,7 +202,7 @@ namespace BelbeTor.Helpers
                     }
                     else
                     {
-                        bResult = whitelist_ta.Insert(ipaddr, string.Empty) == 1;
+                        bResult = whitelist_ta.Insert(ipAddress, string.Empty) == 1;
                     }
 
                     if (bResult)
@@ -211,17 +211,17 @@ namespace BelbeTor.Helpers
                         // Runs only once the whitelist row is confirmed. The return values of
                         // these calls are not checked, so an address missing from any of these
                         // lists does not fail the action.
-                        _q.DeleteIPFromLocalBlackList(ipaddr);
-                        _q.ClearIPFailCounters(ipaddr);
+                        _q.DeleteIPFromLocalBlackList(ipAddress);
+                        _q.ClearIPFailCounters(ipAddress);
 
                         // Allow this ip in global blacklist
-                        _q.AllowIPFromGlobalBlackList(true, ipaddr);
+                        _q.AllowIPFromGlobalBlackList(true, ipAddress);
 
-                        _q.DeleteIPFromDynamicBlockList(ipaddr);
+                        _q.DeleteIPFromDynamicBlockList(ipAddress);
 
                         if (refreshSummary == false)
                         {
-                            frmMain_Instance.ReloadServiceConfig();
+                            mainForm.ReloadServiceConfig();
                         }
 
                         XtraMessageBox.Show(
@@ -252,7 +252,7 @@ namespace BelbeTor.Helpers
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
 
-                    LogManager.WriteLog(log_src, "DeleteIPFromGlobalBlackList", ex.Message, EventLogEntryType.Error);
+                    LogManager.WriteLog(logSource, "DeleteIPFromGlobalBlackList", ex.Message, EventLogEntryType.Error);
                     return false;
                 }
                 finally
@@ -277,7 +277,7 @@ namespace BelbeTor.Helpers
         /// Adds an address to the local blacklist and strips its whitelist entry, failure counters,
         /// global allowance and temporary block.
         /// </summary>
-        internal static bool BlockIpLocally(string ipaddr, frmMain frmMain_Instance)
+        internal static bool BlockIpLocally(string ipAddress, frmMain mainForm)
         {
             DialogResult dr =
                 XtraMessageBox.Show("Voulez vous vraiment ajouter cette adresse a la liste noire locale ???", "Ajout a la liste noire", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
@@ -296,7 +296,7 @@ namespace BelbeTor.Helpers
                 try
                 {
                     localblacklist_ta.Connection = conn;
-                    localblacklist_ta.FillByIPAddress(localblacklist_dt, ipaddr);
+                    localblacklist_ta.FillByIPAddress(localblacklist_dt, ipAddress);
 
                     bool bResult = false;
 
@@ -311,7 +311,7 @@ namespace BelbeTor.Helpers
                         // The source and reason strings mark a manual entry from this console. The
                         // row is stamped with local time.
                         bResult = localblacklist_ta.Insert(
-                            ipaddr,
+                            ipAddress,
                              "Guardo.Helper.DenyButton.Click",
                              "IP ajoutée manuellement sur l'interface d'administration",
                              DateTime.Now,
@@ -326,16 +326,16 @@ namespace BelbeTor.Helpers
                         // These cleanups run even when the address was already listed, so
                         // repeating the action applies them again.
                         _q.SetConnection(conn);
-                        _q.DeleteIPFromWhiteList(ipaddr);
-                        _q.ClearIPFailCounters(ipaddr);
+                        _q.DeleteIPFromWhiteList(ipAddress);
+                        _q.ClearIPFailCounters(ipAddress);
                         // Passing false resets the allowance flag that WhitelistIpAddress sets
                         // with true.
-                        _q.AllowIPFromGlobalBlackList(false, ipaddr);
-                        _q.DeleteIPFromDynamicBlockList(ipaddr);
+                        _q.AllowIPFromGlobalBlackList(false, ipAddress);
+                        _q.DeleteIPFromDynamicBlockList(ipAddress);
 
                         if (refreshSummary == true)
                         {
-                            frmMain_Instance.ReloadServiceConfig();
+                            mainForm.ReloadServiceConfig();
                         }
 
                         XtraMessageBox.Show(
@@ -365,7 +365,7 @@ namespace BelbeTor.Helpers
                          MessageBoxButtons.OK,
                          MessageBoxIcon.Warning);
 
-                    LogManager.WriteLog(log_src, "AddIPToLocalBlackList", ex.Message, EventLogEntryType.Error);
+                    LogManager.WriteLog(logSource, "AddIPToLocalBlackList", ex.Message, EventLogEntryType.Error);
 
                     return false;
                 }
@@ -390,7 +390,7 @@ namespace BelbeTor.Helpers
         /// Blocks an address until a computed expiry. The dynamic block list entry is the block
         /// itself, so unlike BlockIpLocally this method does not delete it.
         /// </summary>
-        internal static bool BlockIpTemporarily(string ipaddr, frmMain frmMain_Instance)
+        internal static bool BlockIpTemporarily(string ipAddress, frmMain mainForm)
         {
             DialogResult dr =
                 XtraMessageBox.Show("Voulez vous vraiment bloquer temporairement cette adresse ???", "Blocage temporaire", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
@@ -409,7 +409,7 @@ namespace BelbeTor.Helpers
                 try
                 {
                     dynamicblocklist_ta.Connection = conn;
-                    dynamicblocklist_ta.FillByIPAddress(dynamicblocklist_dt, ipaddr);
+                    dynamicblocklist_ta.FillByIPAddress(dynamicblocklist_dt, ipAddress);
 
                     bool bResult = false;
 
@@ -423,7 +423,7 @@ namespace BelbeTor.Helpers
                         // Expiry is local time plus BlockHours. For example, BlockHours 24 at
                         // 10:00 gives 10:00 the next day.
                         bResult = dynamicblocklist_ta.Insert(
-                            ipaddr,
+                            ipAddress,
                              "Guardo.Helper.BlockButton.Click",
                              "IP bloquée temporairement sur l'interface d'administration",
                              DateTime.Now.AddHours(SettingsHelper.Config.BlockHours)) == 1;
@@ -434,13 +434,13 @@ namespace BelbeTor.Helpers
                     if (bResult)
                     {
                         _q.SetConnection(conn);
-                        _q.DeleteIPFromWhiteList(ipaddr);
-                        _q.ClearIPFailCounters(ipaddr);
-                        _q.AllowIPFromGlobalBlackList(false, ipaddr);
+                        _q.DeleteIPFromWhiteList(ipAddress);
+                        _q.ClearIPFailCounters(ipAddress);
+                        _q.AllowIPFromGlobalBlackList(false, ipAddress);
 
                         if (refreshSummary == true)
                         {
-                            frmMain_Instance.ReloadServiceConfig();
+                            mainForm.ReloadServiceConfig();
                         }
 
                         XtraMessageBox.Show(
@@ -470,7 +470,7 @@ namespace BelbeTor.Helpers
                          MessageBoxButtons.OK,
                          MessageBoxIcon.Warning);
 
-                    LogManager.WriteLog(log_src, "BlockIpTemporarily", ex.Message, EventLogEntryType.Error);
+                    LogManager.WriteLog(logSource, "BlockIpTemporarily", ex.Message, EventLogEntryType.Error);
 
                     return false;
                 }
@@ -495,7 +495,7 @@ namespace BelbeTor.Helpers
         /// Removes a whitelist entry. The config reload runs only if a row was deleted, while the
         /// global flag is reset either way.
         /// </summary>
-        internal static bool RemoveIpFromWhiteList(string ipaddr, frmMain frmMain_Instance)
+        internal static bool RemoveIpFromWhiteList(string ipAddress, frmMain mainForm)
         {
             DialogResult dr =
                 XtraMessageBox.Show("Voulez vous vraiment supprimer cette adresse de la liste blanche ???", "Suppression de l'adresse de la liste blanche",
@@ -512,14 +512,14 @@ namespace BelbeTor.Helpers
                 {
                     _q.SetConnection(conn);
 
-                    refreshSummary = _q.DeleteIPFromWhiteList(ipaddr) == 1;
+                    refreshSummary = _q.DeleteIPFromWhiteList(ipAddress) == 1;
 
                     // Sets flag allowglobalblacklist to false in order to preventlook up            
-                    _q.AllowIPFromGlobalBlackList(false, ipaddr);
+                    _q.AllowIPFromGlobalBlackList(false, ipAddress);
 
                     if (refreshSummary)
                     {
-                        frmMain_Instance.ReloadServiceConfig();
+                        mainForm.ReloadServiceConfig();
                     }
                     XtraMessageBox.Show(
                         "Adresse supprimée",
@@ -538,7 +538,7 @@ namespace BelbeTor.Helpers
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
 
-                    LogManager.WriteLog(log_src, "DeleteIPFromWhiteList", ex.Message, EventLogEntryType.Error);
+                    LogManager.WriteLog(logSource, "DeleteIPFromWhiteList", ex.Message, EventLogEntryType.Error);
                     return false;
                 }
                 finally
@@ -559,7 +559,7 @@ namespace BelbeTor.Helpers
         /// Resets failure counters with no confirmation prompt. An address with no counters still
         /// reports success, since only an exception returns false.
         /// </summary>
-        internal static bool ClearIpFailCounters(string ipaddr)
+        internal static bool ClearIpFailCounters(string ipAddress)
         {
 
             QueriesTableAdapter _q = new QueriesTableAdapter();
@@ -570,10 +570,10 @@ namespace BelbeTor.Helpers
             {
 
                 _q.SetConnection(conn);
-                _q.ClearIPFailCounters(ipaddr);
+                _q.ClearIPFailCounters(ipAddress);
 
                 XtraMessageBox.Show(
-                    "Erreurs effacées pour l'adresse " + ipaddr,
+                    "Erreurs effacées pour l'adresse " + ipAddress,
                     "Succés",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information);
@@ -584,12 +584,12 @@ namespace BelbeTor.Helpers
             catch (Exception ex)
             {
                 XtraMessageBox.Show(
-                    "Erreur lors de la suppression du compteur d'erreurs de l'adresse " + ipaddr,
+                    "Erreur lors de la suppression du compteur d'erreurs de l'adresse " + ipAddress,
                     "Erreur 1124",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
 
-                LogManager.WriteLog(log_src, "EraseIPFailCount", ex.Message, EventLogEntryType.Error);
+                LogManager.WriteLog(logSource, "EraseIPFailCount", ex.Message, EventLogEntryType.Error);
 
                 return false;
             }
