@@ -30,12 +30,12 @@ namespace BelbeTor.Helpers
                 return;
 
             // Check if the program exists
-            string urlscan_configapp = Path.Combine(Environment.SystemDirectory, "inetsrv\\urlscanconfig.exe");
-            if (File.Exists(urlscan_configapp) == false)
+            string configToolPath = Path.Combine(Environment.SystemDirectory, "inetsrv\\urlscanconfig.exe");
+            if (File.Exists(configToolPath) == false)
                 return;
 
             ProcessStartInfo procStartInfo = new ProcessStartInfo();
-            procStartInfo.FileName = urlscan_configapp;
+            procStartInfo.FileName = configToolPath;
             // The DLL path is quoted so that a path containing spaces stays a single argument.
             procStartInfo.Arguments = "/enable /f \"" + URLScanWatcher.URLScanDllFilePath + "\"";
             procStartInfo.CreateNoWindow = true;
@@ -67,12 +67,12 @@ namespace BelbeTor.Helpers
                 return;
 
             // Check if the program exists
-            string urlscan_configapp = Path.Combine(Environment.SystemDirectory, "inetsrv\\urlscanconfig.exe");
-            if (File.Exists(urlscan_configapp) == false)
+            string configToolPath = Path.Combine(Environment.SystemDirectory, "inetsrv\\urlscanconfig.exe");
+            if (File.Exists(configToolPath) == false)
                 return;
 
             ProcessStartInfo procStartInfo = new ProcessStartInfo();
-            procStartInfo.FileName = urlscan_configapp;
+            procStartInfo.FileName = configToolPath;
             procStartInfo.Arguments = "/disable /f \"" + URLScanWatcher.URLScanDllFilePath + "\"";
             procStartInfo.CreateNoWindow = true;
             procStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
