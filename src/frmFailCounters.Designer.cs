@@ -17,7 +17,6 @@ namespace BelbeTor
     using System.Data;
     using System.Diagnostics;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     public class frmFailCounters : RibbonForm
@@ -43,21 +42,18 @@ namespace BelbeTor
         private BarButtonItem barButtonItemExport;
         private BarButtonItem barButtonItemReset;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public frmFailCounters()
         {
             this.components = null;
             this.InitializeComponent();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frmFailCounters_Load(object sender, EventArgs e)
         {
             this.gridControl1.MenuManager = this.ribbonControl1;
             this.LoadData();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadData()
         {
             try
@@ -72,13 +68,11 @@ namespace BelbeTor
             this.gridView1.BestFitColumns();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.LoadData();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void gridView1_RowCellClick(object sender, RowCellClickEventArgs e)
         {
             if ((e.Button == MouseButtons.Left) && (e.Column.FieldName == StringLookup.pluIrm3R21(36336)))
@@ -89,13 +83,11 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void barButtonItemExport_ItemClick(object sender, ItemClickEventArgs e)
         {
             GridExporter.ShowGridPreview(this.gridControl1, StringLookup.pluIrm3R21(36358), false);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResetFails_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (this.gridView1.SelectedRowsCount != 0)
@@ -124,7 +116,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
@@ -134,7 +125,6 @@ namespace BelbeTor
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.components = new Container();
@@ -282,7 +272,6 @@ namespace BelbeTor
             base.ResumeLayout(false);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static frmFailCounters()
         {
             logSource = StringLookup.pluIrm3R21(37492);
