@@ -68,7 +68,7 @@ namespace BelbeTor
             this.gridView1.BestFitColumns();
         }
 
-        private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
+        private void barButtonItemRefresh_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.LoadData();
         }
@@ -173,7 +173,7 @@ namespace BelbeTor
             this.barButtonItemRefresh.Id = 3;
             this.barButtonItemRefresh.LargeGlyph = Properties.Resources.Refresh32;
             this.barButtonItemRefresh.Name = StringLookup.pluIrm3R21(36682);
-            this.barButtonItemRefresh.ItemClick += new ItemClickEventHandler(this.barButtonItem1_ItemClick);
+            this.barButtonItemRefresh.ItemClick += new ItemClickEventHandler(this.barButtonItemRefresh_ItemClick);
             this.barStaticItemCount.Caption = StringLookup.pluIrm3R21(36706);
             this.barStaticItemCount.Id = 4;
             this.barStaticItemCount.Name = StringLookup.pluIrm3R21(36720);
