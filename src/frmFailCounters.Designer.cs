@@ -98,8 +98,7 @@ namespace BelbeTor
                     GuardoDataSetTableAdapters.QueriesTableAdapter adapter = new GuardoDataSetTableAdapters.QueriesTableAdapter();
                     try
                     {
-                        int num = this.gridView1.GetSelectedRows()[0];
-                        DataRowView row = (DataRowView) this.gridView1.GetRow(num);
+                        DataRowView row = (DataRowView) this.gridView1.GetRow(this.gridView1.GetSelectedRows()[0]);
                         string ip = row[StringLookup.pluIrm3R21(36562)].ToString();
                         adapter.ClearIPFailCounters(ip);
                     }
