@@ -61,11 +61,11 @@ namespace BelbeTor.Helpers
 
          // The title spans the full page width at the logo's height, so the centered text sits
          // level with the logo drawn at its left.
-         RectangleF titleRect = new RectangleF(0, 0, graph.ClientPageSize.Width, (float)image.Height);
+         RectangleF titleRect = new RectangleF(0, 0, graph.ClientPageSize.Width, image.Height);
 
-         RectangleF logoRect = new RectangleF(0, 0, (float)image.Width, (float)image.Height);
+         RectangleF logoRect = new RectangleF(0, 0, image.Width, image.Height);
          // A blank band 20 units high below the logo separates the header from the grid rows.
-         RectangleF lineRect = new RectangleF(0, (float)image.Height, graph.ClientPageSize.Width, 20);
+         RectangleF lineRect = new RectangleF(0, image.Height, graph.ClientPageSize.Width, 20);
          graph.Modifier = DevExpress.XtraPrinting.BrickModifier.Detail;
 
          graph.DrawString(text, Color.Black, titleRect, DevExpress.XtraPrinting.BorderSide.None);
