@@ -52,8 +52,8 @@ namespace BelbeTor
         {
             if (!string.IsNullOrWhiteSpace(address))
             {
-                IPAddress ipaddresstype;
-                if (!IPAddress.TryParse(address, out ipaddresstype) || ipaddresstype == null)
+                IPAddress parsedAddress;
+                if (!IPAddress.TryParse(address, out parsedAddress) || parsedAddress == null)
                 {
                     XtraMessageBox.Show("Please select a valid IP Adress!", "Invalid IP Address",
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
