@@ -4,7 +4,6 @@ using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.Drawing;
 using System.Net;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -18,7 +17,6 @@ namespace BelbeTor
     {
         #region events
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnChartRefreshTick(object sender, EventArgs e)
         {
             // The designer raises events too, and ParentForm may be null while designing, so stop
@@ -40,7 +38,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnControlVisibleChanged(object sender, EventArgs e)
         {
             // With the layout disabled the charts are not shown, so there is nothing to load.
@@ -55,7 +52,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCellClick(object sender, DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs e)
         {
             if (e.Column.FieldName == "IPAddress")
@@ -78,7 +74,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LookupAddress(string address, bool fromButton)
         {
             // Blank input is ignored silently, with no warning shown.
@@ -105,7 +100,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadChartData()
         {
             if (IsLayoutDisabled)
@@ -147,13 +141,11 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnLookupClick(object sender, EventArgs e)
         {
             LookupAddress(AddressBox.Text, false);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnTracerouteClick(object sender, EventArgs e)
         {
             if (!string.IsNullOrWhiteSpace(AddressBox.Text))
@@ -164,7 +156,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnWhoisClick(object sender, EventArgs e)
         {
             if (!string.IsNullOrWhiteSpace(AddressBox.Text))
@@ -175,7 +166,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowEventHistory(object sender, EventArgs e)
         {
             if (DataSet.tbEventHistory.Count > 0)
@@ -198,7 +188,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowBlockLog(object sender, EventArgs e)
         {
             if (DataSet.tbBlockLog.Count > 0)
@@ -219,7 +208,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResizeSidePanel(object sender, EventArgs e)
         {
             if (IsLayoutDisabled)
@@ -234,7 +222,6 @@ namespace BelbeTor
         #endregion events
 
         #region Methods
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeMenu()
         {
             // Every grid shares the ribbon's bar manager, so one GridContextMenu serves all of
@@ -284,7 +271,6 @@ namespace BelbeTor
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnRemoveLogClick(object sender, ItemClickEventArgs e)
         {
             // A ContextRowHandle of -1 means no row was captured by OnPopupMenuShowing. Each
@@ -302,7 +288,6 @@ namespace BelbeTor
             ContextRowHandle = -1;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnPopupMenuShowing(object sender, DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs e)
         {
             var view = sender as DevExpress.XtraGrid.Views.Grid.GridView;
@@ -340,7 +325,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnBlockHistoryClick(object sender, ItemClickEventArgs e)
         {
             if (ContextColumn == null || ContextRowHandle == -1) return;
@@ -351,7 +335,6 @@ namespace BelbeTor
             ContextRowHandle = -1;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnBlackListClick(object sender, ItemClickEventArgs e)
         {
             if (ContextColumn == null || ContextRowHandle == -1) return;
@@ -362,7 +345,6 @@ namespace BelbeTor
             ContextRowHandle = -1;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnWhiteListClick(object sender, ItemClickEventArgs e)
         {
             if (ContextColumn == null || ContextRowHandle == -1) return;
@@ -373,7 +355,6 @@ namespace BelbeTor
             ContextRowHandle = -1;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnRemoveBlockClick(object sender, ItemClickEventArgs e)
         {
             if (ContextColumn == null || ContextRowHandle == -1) return;
@@ -384,7 +365,6 @@ namespace BelbeTor
             ContextRowHandle = -1;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnAddressKeyPress(object sender, KeyPressEventArgs e)
         {
             // Character 13 is the Enter key, so pressing Enter runs the same lookup as the Lookup
@@ -396,13 +376,11 @@ namespace BelbeTor
         }
         #endregion Methods
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnPanelButtonClick(object sender, DevExpress.XtraBars.Docking2010.ButtonEventArgs e)
         {
             ResetStatuses();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             // Components is disposed only on an explicit Dispose. It is skipped on the finalizer

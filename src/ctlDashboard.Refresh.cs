@@ -31,7 +31,7 @@ namespace BelbeTor
         /// example from a timer and a manual refresh) run one after another instead of sharing the
         /// adapters and tables.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void RefreshDashboard()
         {
             if (this.DesignMode) { return; }
@@ -495,7 +495,6 @@ namespace BelbeTor
 
         #region Methods ...Memory
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal void RestoreLayout()
         {
             // Needs the in-memory layout captured by SaveLayout. Without it there is nothing to
@@ -527,7 +526,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveLayout()
         {
             if (this.IsLayoutDisabled) { return; }
@@ -562,7 +560,6 @@ namespace BelbeTor
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ExportLayout()
         {
             if (this.IsLayoutDisabled) { return; }
@@ -588,7 +585,6 @@ namespace BelbeTor
         /// <summary>
         /// Set Some Defaults
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetDefaults(Boolean paused)
         {
             // Resets the cached service statuses to SoftLockdown. The change check in

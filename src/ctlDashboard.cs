@@ -381,7 +381,6 @@ namespace BelbeTor
 
     private PictureBox pictureBox16;
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public ctlDashboard()
     {
       queriesAdapter = new QueriesTableAdapter();
@@ -410,7 +409,6 @@ namespace BelbeTor
       InitializeComponent();
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void OnIgnoredEvent(object sender, EventArgs e)
     {
     }
@@ -420,7 +418,6 @@ namespace BelbeTor
     /// the constructor leaves MainForm null and the licence layout reads ParentForm. Each call adds
     /// the handlers again, so calling it twice makes every status change and address arrive twice.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal void StartDashboard()
     {
       // The licence layout runs before the menu, chart data and SaveLayout, so anything those
@@ -442,7 +439,6 @@ namespace BelbeTor
       refreshTimer.Start();
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal void ApplyLicenseLayout()
     {
       // Only the pcGuardianFree licence switches to the fixed layout. The flag is also read by
@@ -510,7 +506,6 @@ namespace BelbeTor
       }
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void HandleStatusText(string text)
     {
       // Lookups run only in the full layout and only while the window is shown and not minimized,
@@ -523,7 +518,6 @@ namespace BelbeTor
       }
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal void ResetStatuses()
     {
       // These are the same start values the constructor sets. The refresh follows at once, so the
