@@ -464,19 +464,19 @@ namespace BelbeTor
             // Indicators are redrawn only when some service status or the IsOp1 setting differs
             // from the values cached by the previous pass. SetDefaults seeds the cache with
             // SoftLockdown.
-            if (this.dashItemStatus1 != ftpStatus
-                || this.dashItemStatus2 != rdpStatus
-                || this.dashItemStatus3 != sqlStatus
+            if (this.ftpStatus != ftpStatus
+                || this.rdpStatus != rdpStatus
+                || this.sqlStatus != sqlStatus
                 || this.applicationStatus != appStatus
-                || this.dashItemStatus5 != iisStatus
+                || this.iisStatus != iisStatus
                 || this.isOp1Enabled != isOp1)
             {
 
-                this.dashItemStatus1 = ftpStatus;
-                this.dashItemStatus2 = rdpStatus;
-                this.dashItemStatus3 = sqlStatus;
+                this.ftpStatus = ftpStatus;
+                this.rdpStatus = rdpStatus;
+                this.sqlStatus = sqlStatus;
                 this.applicationStatus = appStatus;
-                this.dashItemStatus5 = iisStatus;
+                this.iisStatus = iisStatus;
                 this.isOp1Enabled = isOp1;
 
                 // Arguments are passed as firewall, RDP, FTP, SQL, application, IIS, then the
@@ -591,11 +591,11 @@ namespace BelbeTor
             // RefreshDashboard then redraws the indicators on the next pass unless every service
             // reports SoftLockdown and the cached IsOp1 flag matches the setting.
             this.dashboardPaused = paused;
-            this.dashItemStatus1 = EnmDashItemStatus.SoftLockdown;
-            this.dashItemStatus2 = EnmDashItemStatus.SoftLockdown;
-            this.dashItemStatus3 = EnmDashItemStatus.SoftLockdown;
+            this.ftpStatus = EnmDashItemStatus.SoftLockdown;
+            this.rdpStatus = EnmDashItemStatus.SoftLockdown;
+            this.sqlStatus = EnmDashItemStatus.SoftLockdown;
             this.applicationStatus = EnmDashItemStatus.SoftLockdown;
-            this.dashItemStatus5 = EnmDashItemStatus.SoftLockdown;
+            this.iisStatus = EnmDashItemStatus.SoftLockdown;
         }
 
         #endregion Methods

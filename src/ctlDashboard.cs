@@ -31,15 +31,15 @@ namespace BelbeTor
 
     private bool dashboardPaused;
 
-    private EnmDashItemStatus dashItemStatus1;
+    private EnmDashItemStatus ftpStatus;
 
-    private EnmDashItemStatus dashItemStatus2;
+    private EnmDashItemStatus rdpStatus;
 
-    private EnmDashItemStatus dashItemStatus3;
+    private EnmDashItemStatus sqlStatus;
 
     private EnmDashItemStatus applicationStatus;
 
-    private EnmDashItemStatus dashItemStatus5;
+    private EnmDashItemStatus iisStatus;
 
     private bool isOp1Enabled;
 
@@ -388,11 +388,11 @@ namespace BelbeTor
       serviceFailsTable = new GuardoDataSet.tbServiceFailsDataTable();
       MainForm = null;
       dashboardPaused = false;
-      dashItemStatus1 = EnmDashItemStatus.Unknown;
-      dashItemStatus2 = EnmDashItemStatus.Unknown;
-      dashItemStatus3 = EnmDashItemStatus.Unknown;
+      ftpStatus = EnmDashItemStatus.Unknown;
+      rdpStatus = EnmDashItemStatus.Unknown;
+      sqlStatus = EnmDashItemStatus.Unknown;
       applicationStatus = EnmDashItemStatus.Unknown;
-      dashItemStatus5 = EnmDashItemStatus.Unknown;
+      iisStatus = EnmDashItemStatus.Unknown;
       isOp1Enabled = false;
       ipAddressHandler = null;
       IsLayoutDisabled = false;
@@ -522,11 +522,11 @@ namespace BelbeTor
     {
       // These are the same start values the constructor sets. The refresh follows at once, so the
       // cards show Unknown without waiting for the timer.
-      dashItemStatus1 = EnmDashItemStatus.Unknown;
-      dashItemStatus2 = EnmDashItemStatus.Unknown;
-      dashItemStatus3 = EnmDashItemStatus.Unknown;
+      ftpStatus = EnmDashItemStatus.Unknown;
+      rdpStatus = EnmDashItemStatus.Unknown;
+      sqlStatus = EnmDashItemStatus.Unknown;
       applicationStatus = EnmDashItemStatus.Unknown;
-      dashItemStatus5 = EnmDashItemStatus.Unknown;
+      iisStatus = EnmDashItemStatus.Unknown;
       isOp1Enabled = false;
       RefreshDashboard();
     }
