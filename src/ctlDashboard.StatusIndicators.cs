@@ -14,7 +14,7 @@ namespace BelbeTor
         /// replaces the text instead of stacking more entries. Every labelControl used here must
         /// already have a SuperTip, because this code never creates one.
         /// </summary>
-        private void UpdateStatusIndicators(EnmDashItemStatus guardo, EnmDashItemStatus wipeDns, EnmDashItemStatus wipeWww, EnmDashItemStatus wipeHosts, EnmDashItemStatus wipeRegistry, EnmDashItemStatus wipeBrowserCache, bool urlscan_installed)
+        private void UpdateStatusIndicators(EnmDashItemStatus firewall, EnmDashItemStatus rdp, EnmDashItemStatus ftp, EnmDashItemStatus sql, EnmDashItemStatus application, EnmDashItemStatus iis, bool isOp1)
         {
             // dashboardPaused is the service state SetDefaults takes from frmMain: true while it runs.
             // When dashboardPaused is false, none of the status arguments are read. All seven
@@ -22,49 +22,49 @@ namespace BelbeTor
             // item's title also starts with ProductNameFull.
             if (!dashboardPaused)
             {
-                // This item is the one driven by guardo in the branches below.
+                // This item is the one driven by firewall in the branches below.
                 pictureBox5.Image = Resources.Cancel24;
                 labelControl1.SuperTip.Items.Clear();
                 labelControl1.SuperTip.Items.AddTitle(SettingsHelper.ProductNameFull + ResourceStrings.StringLookup.pluIrm3R21(2014));
                 labelControl1.SuperTip.Items.Add(SettingsHelper.ProductNameFull + ResourceStrings.StringLookup.pluIrm3R21(2048));
 
-                // This item is the one driven by wipeRegistry and the licence check below.
+                // This item is the one driven by application and the licence check below.
                 pictureBox9.Image = Resources.Cancel24;
                 labelControl7.SuperTip.Items.Clear();
                 labelControl7.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(2082));
                 labelControl7.SuperTip.Items.Add(SettingsHelper.ProductNameFull + ResourceStrings.StringLookup.pluIrm3R21(2160));
 
-                // This item is the one driven by wipeWww below.
+                // This item is the one driven by ftp below.
                 pictureBox8.Image = Resources.Cancel24;
                 labelControl4.SuperTip.Items.Clear();
                 labelControl4.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(2194));
                 labelControl4.SuperTip.Items.Add(SettingsHelper.ProductNameFull + ResourceStrings.StringLookup.pluIrm3R21(2272));
 
-                // This item is the one driven by wipeDns below.
+                // This item is the one driven by rdp below.
                 pictureBox6.Image = Resources.Cancel24;
                 labelControl5.SuperTip.Items.Clear();
                 labelControl5.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(2306));
                 labelControl5.SuperTip.Items.Add(SettingsHelper.ProductNameFull + ResourceStrings.StringLookup.pluIrm3R21(2406));
 
-                // This item is the one driven by wipeHosts below.
+                // This item is the one driven by sql below.
                 pictureBox7.Image = Resources.Cancel24;
                 labelControl2.SuperTip.Items.Clear();
                 labelControl2.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(2440));
                 labelControl2.SuperTip.Items.Add(SettingsHelper.ProductNameFull + ResourceStrings.StringLookup.pluIrm3R21(2514));
 
-                // This item is the one driven by wipeBrowserCache below.
+                // This item is the one driven by iis below.
                 pictureBox4.Image = Resources.Cancel24;
                 labelControl17.SuperTip.Items.Clear();
                 labelControl17.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(2548));
                 labelControl17.SuperTip.Items.Add(SettingsHelper.ProductNameFull + ResourceStrings.StringLookup.pluIrm3R21(2610));
 
-                // This item is the one driven by urlscan_installed and the licence check below.
+                // This item is the one driven by isOp1 and the licence check below.
                 pictureBox15.Image = Resources.Cancel24;
                 labelControl23.SuperTip.Items.Clear();
                 labelControl23.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(2644));
                 labelControl23.SuperTip.Items.Add(SettingsHelper.ProductNameFull + ResourceStrings.StringLookup.pluIrm3R21(2718));
             }
-            else if (guardo == EnmDashItemStatus.Inactive)
+            else if (firewall == EnmDashItemStatus.Inactive)
             {
                 pictureBox5.Image = Resources.Cancel24;
                 labelControl1.SuperTip.Items.Clear();
@@ -101,7 +101,7 @@ namespace BelbeTor
                 labelControl23.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(3926));
                 labelControl23.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(4000));
             }
-            else if (guardo == EnmDashItemStatus.NoAccess)
+            else if (firewall == EnmDashItemStatus.NoAccess)
             {
                 pictureBox5.Image = Resources.Question24;
                 labelControl1.SuperTip.Items.Clear();
@@ -140,10 +140,10 @@ namespace BelbeTor
             }
             else
             {
-                // Only Active is handled for guardo at this point. Any other value that reaches
+                // Only Active is handled for firewall at this point. Any other value that reaches
                 // this branch leaves the first item's image and tooltip as they were from the
                 // previous call.
-                if (guardo == EnmDashItemStatus.Active)
+                if (firewall == EnmDashItemStatus.Active)
                 {
                     pictureBox5.Image = Resources.Ok24;
                     labelControl1.SuperTip.Items.Clear();
@@ -151,45 +151,45 @@ namespace BelbeTor
                     labelControl1.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(5678));
                 }
 
-                // wipeWww handles six values. None, NotActivated and Inactive all use Info24 but
+                // ftp handles six values. None, NotActivated and Inactive all use Info24 but
                 // carry different tooltip text. A value outside these six leaves the previous
                 // image and tooltip in place, because Clear runs only inside a matched branch.
-                if (wipeWww == EnmDashItemStatus.None)
+                if (ftp == EnmDashItemStatus.None)
                 {
                     pictureBox8.Image = Resources.Info24;
                     labelControl4.SuperTip.Items.Clear();
                     labelControl4.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(5764));
                     labelControl4.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(5818));
                 }
-                else if (wipeWww == EnmDashItemStatus.NotActivated)
+                else if (ftp == EnmDashItemStatus.NotActivated)
                 {
                     pictureBox8.Image = Resources.Info24;
                     labelControl4.SuperTip.Items.Clear();
                     labelControl4.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(5916));
                     labelControl4.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(5988));
                 }
-                else if (wipeWww == EnmDashItemStatus.Inactive)
+                else if (ftp == EnmDashItemStatus.Inactive)
                 {
                     pictureBox8.Image = Resources.Info24;
                     labelControl4.SuperTip.Items.Clear();
                     labelControl4.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(6104));
                     labelControl4.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(6160));
                 }
-                else if (wipeWww == EnmDashItemStatus.Fail)
+                else if (ftp == EnmDashItemStatus.Fail)
                 {
                     pictureBox8.Image = Resources.Cancel24;
                     labelControl4.SuperTip.Items.Clear();
                     labelControl4.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(6362));
                     labelControl4.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(6440));
                 }
-                else if (wipeWww == EnmDashItemStatus.NoAccess)
+                else if (ftp == EnmDashItemStatus.NoAccess)
                 {
                     pictureBox8.Image = Resources.Question24;
                     labelControl4.SuperTip.Items.Clear();
                     labelControl4.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(6522));
                     labelControl4.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(6606));
                 }
-                else if (wipeWww == EnmDashItemStatus.Active)
+                else if (ftp == EnmDashItemStatus.Active)
                 {
                     pictureBox8.Image = Resources.Ok24;
                     labelControl4.SuperTip.Items.Clear();
@@ -197,44 +197,44 @@ namespace BelbeTor
                     labelControl4.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(6760));
                 }
 
-                // wipeBrowserCache has no NoAccess case. NoAccess, or any unlisted value, leaves
+                // iis has no NoAccess case. NoAccess, or any unlisted value, leaves
                 // the item as the previous call set it.
-                if (wipeBrowserCache == EnmDashItemStatus.Active)
+                if (iis == EnmDashItemStatus.Active)
                 {
                     pictureBox4.Image = Resources.Ok24;
                     labelControl17.SuperTip.Items.Clear();
                     labelControl17.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(6882));
                     labelControl17.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(6936));
                 }
-                else if (wipeBrowserCache == EnmDashItemStatus.Fail)
+                else if (iis == EnmDashItemStatus.Fail)
                 {
                     pictureBox4.Image = Resources.Cancel24;
                     labelControl17.SuperTip.Items.Clear();
                     labelControl17.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(7040));
                     labelControl17.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(7102));
                 }
-                else if (wipeBrowserCache == EnmDashItemStatus.Inactive)
+                else if (iis == EnmDashItemStatus.Inactive)
                 {
                     pictureBox4.Image = Resources.Info24;
                     labelControl17.SuperTip.Items.Clear();
                     labelControl17.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(7174));
                     labelControl17.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(7230));
                 }
-                else if (wipeBrowserCache == EnmDashItemStatus.None)
+                else if (iis == EnmDashItemStatus.None)
                 {
                     pictureBox4.Image = Resources.Info24;
                     labelControl17.SuperTip.Items.Clear();
                     labelControl17.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(7432));
                     labelControl17.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(7492));
                 }
-                else if (wipeBrowserCache == EnmDashItemStatus.NotActivated)
+                else if (iis == EnmDashItemStatus.NotActivated)
                 {
                     // The image and the cleared tooltip are set before the config check, so both
                     // text variants share Info24.
                     pictureBox4.Image = Resources.Info24;
                     labelControl17.SuperTip.Items.Clear();
                     // This text choice reads the live config and URLScanWatcher, not the
-                    // urlscan_installed argument. The two can therefore disagree within one
+                    // isOp1 argument. The two can therefore disagree within one
                     // refresh.
                     if (SettingsHelper.Config.IsURLScanProtectionOn && (!URLScanWatcher.IsURLScan31Installed))
                     {
@@ -248,7 +248,7 @@ namespace BelbeTor
                     }
                 }
 
-                // A disabled layout or a BasicFree licence overrides wipeRegistry completely. Only
+                // A disabled layout or a BasicFree licence overrides application completely. Only
                 // a title is added here, so this tooltip has no body line.
                 if (IsLayoutDisabled || LicMan.ActiveLicenseType == EnmLicenseTypes.BasicFree)
                 {
@@ -258,9 +258,9 @@ namespace BelbeTor
                 }
                 else
                 {
-                    // Only Active counts as success for wipeRegistry. None, Inactive, Fail,
+                    // Only Active counts as success for application. None, Inactive, Fail,
                     // NoAccess and NotActivated all fall through to Cancel24.
-                    if (wipeRegistry == EnmDashItemStatus.Active)
+                    if (application == EnmDashItemStatus.Active)
                     {
                         pictureBox9.Image = Resources.Ok24;
                         labelControl7.SuperTip.Items.Clear();
@@ -276,7 +276,7 @@ namespace BelbeTor
                     }
                 }
 
-                // This repeats the layout and licence test used for wipeRegistry. A change to
+                // This repeats the layout and licence test used for application. A change to
                 // which licences unlock the feature must be made in both places, and this tooltip
                 // also gets a title only.
                 if (IsLayoutDisabled || LicMan.ActiveLicenseType == EnmLicenseTypes.BasicFree)
@@ -287,10 +287,10 @@ namespace BelbeTor
                 }
                 else
                 {
-                    // This item follows the urlscan_installed flag alone. No EnmDashItemStatus
+                    // This item follows the isOp1 flag alone. No EnmDashItemStatus
                     // argument affects it, so there is no Info24 or Question24 state beyond the
                     // licence case.
-                    if (urlscan_installed)
+                    if (isOp1)
                     {
                         pictureBox15.Image = Resources.Ok24;
                         labelControl23.SuperTip.Items.Clear();
@@ -306,30 +306,30 @@ namespace BelbeTor
                     }
                 }
 
-                // wipeDns handles four values. NoAccess, NotActivated or any other value leaves
+                // rdp handles four values. NoAccess, NotActivated or any other value leaves
                 // the previous image and tooltip unchanged.
-                if (wipeDns == EnmDashItemStatus.Inactive)
+                if (rdp == EnmDashItemStatus.Inactive)
                 {
                     pictureBox6.Image = Resources.Info24;
                     labelControl5.SuperTip.Items.Clear();
                     labelControl5.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(9034));
                     labelControl5.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(9090));
                 }
-                else if (wipeDns == EnmDashItemStatus.None)
+                else if (rdp == EnmDashItemStatus.None)
                 {
                     pictureBox6.Image = Resources.Info24;
                     labelControl5.SuperTip.Items.Clear();
                     labelControl5.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(9202));
                     labelControl5.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(9276));
                 }
-                else if (wipeDns == EnmDashItemStatus.Active)
+                else if (rdp == EnmDashItemStatus.Active)
                 {
                     pictureBox6.Image = Resources.Ok24;
                     labelControl5.SuperTip.Items.Clear();
                     labelControl5.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(9370));
                     labelControl5.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(9464));
                 }
-                else if (wipeDns == EnmDashItemStatus.Fail)
+                else if (rdp == EnmDashItemStatus.Fail)
                 {
                     pictureBox6.Image = Resources.Cancel24;
                     labelControl5.SuperTip.Items.Clear();
@@ -337,39 +337,39 @@ namespace BelbeTor
                     labelControl5.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(9674));
                 }
 
-                // wipeHosts handles five values. NotActivated is not listed, so it keeps whatever
+                // sql handles five values. NotActivated is not listed, so it keeps whatever
                 // the previous call showed.
-                if (wipeHosts == EnmDashItemStatus.None)
+                if (sql == EnmDashItemStatus.None)
                 {
                     pictureBox7.Image = Resources.Info24;
                     labelControl2.SuperTip.Items.Clear();
                     labelControl2.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(9778));
                     labelControl2.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(9848));
                 }
-                else if (wipeHosts == EnmDashItemStatus.Inactive)
+                else if (sql == EnmDashItemStatus.Inactive)
                 {
                     pictureBox7.Image = Resources.Info24;
                     labelControl2.SuperTip.Items.Clear();
                     labelControl2.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(9976));
                     labelControl2.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(10028));
                 }
-                else if (wipeHosts == EnmDashItemStatus.NoAccess)
+                else if (sql == EnmDashItemStatus.NoAccess)
                 {
-                    // Question24 matches the icon used for an all-items NoAccess from guardo,
+                    // Question24 matches the icon used for an all-items NoAccess from firewall,
                     // keeping one meaning for "status could not be read".
                     pictureBox7.Image = Resources.Question24;
                     labelControl2.SuperTip.Items.Clear();
                     labelControl2.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(10242));
                     labelControl2.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(10322));
                 }
-                else if (wipeHosts == EnmDashItemStatus.Active)
+                else if (sql == EnmDashItemStatus.Active)
                 {
                     pictureBox7.Image = Resources.Ok24;
                     labelControl2.SuperTip.Items.Clear();
                     labelControl2.SuperTip.Items.AddTitle(ResourceStrings.StringLookup.pluIrm3R21(10472));
                     labelControl2.SuperTip.Items.Add(ResourceStrings.StringLookup.pluIrm3R21(10546));
                 }
-                else if (wipeHosts == EnmDashItemStatus.Fail)
+                else if (sql == EnmDashItemStatus.Fail)
                 {
                     pictureBox7.Image = Resources.Cancel24;
                     labelControl2.SuperTip.Items.Clear();
