@@ -585,12 +585,12 @@ namespace BelbeTor
         /// <summary>
         /// Set Some Defaults
         /// </summary>
-        private void SetDefaults(Boolean paused)
+        private void SetDefaults(Boolean running)
         {
             // Resets the cached service statuses to SoftLockdown. The change check in
             // RefreshDashboard then redraws the indicators on the next pass unless every service
             // reports SoftLockdown and the cached IsOp1 flag matches the setting.
-            this.dashboardPaused = paused;
+            this.serviceRunning = running;
             this.ftpStatus = EnmDashItemStatus.SoftLockdown;
             this.rdpStatus = EnmDashItemStatus.SoftLockdown;
             this.sqlStatus = EnmDashItemStatus.SoftLockdown;

@@ -16,11 +16,11 @@ namespace BelbeTor
         /// </summary>
         private void UpdateStatusIndicators(EnmDashItemStatus firewall, EnmDashItemStatus rdp, EnmDashItemStatus ftp, EnmDashItemStatus sql, EnmDashItemStatus application, EnmDashItemStatus iis, bool isOp1)
         {
-            // dashboardPaused is the service state SetDefaults takes from frmMain: true while it runs.
-            // When dashboardPaused is false, none of the status arguments are read. All seven
+            // serviceRunning is the service state SetDefaults takes from frmMain: true while it runs.
+            // When serviceRunning is false, none of the status arguments are read. All seven
             // items get Cancel24, and each body line starts with ProductNameFull. Only the first
             // item's title also starts with ProductNameFull.
-            if (!dashboardPaused)
+            if (!serviceRunning)
             {
                 // This item is the one driven by firewall in the branches below.
                 pictureBox5.Image = Resources.Cancel24;

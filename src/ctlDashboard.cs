@@ -29,7 +29,7 @@ namespace BelbeTor
 
     internal frmMain MainForm;
 
-    private bool dashboardPaused;
+    private bool serviceRunning;
 
     private EnmDashItemStatus ftpStatus;
 
@@ -387,7 +387,7 @@ namespace BelbeTor
       serviceFailsAdapter = new tbServiceFailsTableAdapter();
       serviceFailsTable = new GuardoDataSet.tbServiceFailsDataTable();
       MainForm = null;
-      dashboardPaused = false;
+      serviceRunning = false;
       ftpStatus = EnmDashItemStatus.Unknown;
       rdpStatus = EnmDashItemStatus.Unknown;
       sqlStatus = EnmDashItemStatus.Unknown;
