@@ -499,7 +499,7 @@ namespace BelbeTor
         {
             // Needs the in-memory layout captured by SaveLayout. Without it there is nothing to
             // restore, so the method returns.
-            if (this.IsLayoutDisabled || this.imageBuffer == null) { return; }
+            if (this.IsLayoutDisabled || this.savedLayout == null) { return; }
             String layoutPath
                 = Path.Combine(
                         Path.GetDirectoryName(Process
@@ -515,8 +515,8 @@ namespace BelbeTor
                 }
                 // SaveLayoutToStream leaves the position at the end of the stream, so it must be
                 // rewound before reading.
-                this.imageBuffer.Position = 0;
-                this.dockManager.RestoreLayoutFromStream(this.imageBuffer);
+                this.savedLayout.Position = 0;
+                this.dockManager.RestoreLayoutFromStream(this.savedLayout);
                 // After the restore, the side panel is set back to a fixed 425 x 253 size.
                 this.SidePanel.Height = 253;
                 this.SidePanel.Width = 425;
@@ -538,10 +538,10 @@ namespace BelbeTor
             {
                 // A fresh stream holds the layout as it is before any file is applied, so
                 // RestoreLayout can return to it later.
-                imageBuffer = new MemoryStream();
+                savedLayout = new MemoryStream();
                 // Makes sure the dock panels exist before the layout is serialized.
                 this.dockManager.ForceInitialize();
-                this.dockManager.SaveLayoutToStream(this.imageBuffer);
+                this.dockManager.SaveLayoutToStream(this.savedLayout);
                 if (File.Exists(layoutPath))
                 {
                     // A layout file, if present, is applied only after the in-memory copy is

@@ -53,7 +53,7 @@ namespace BelbeTor
 
     internal bool IsLayoutDisabled;
 
-    private MemoryStream imageBuffer;
+    private MemoryStream savedLayout;
 
     internal RibbonControl MainRibbon;
 
@@ -396,7 +396,7 @@ namespace BelbeTor
       isOp1Enabled = false;
       ipAddressHandler = null;
       IsLayoutDisabled = false;
-      imageBuffer = null;
+      savedLayout = null;
       MainRibbon = null;
       ContextRowHandle = -1;
       ContextColumn = null;
