@@ -74,17 +74,17 @@ namespace BelbeTor
             }
         }
 
-        private void LookupAddress(string address, bool fromButton)
+        private void LookupAddress(string address, bool silent)
         {
             // Blank input is ignored silently, with no warning shown.
             if (!string.IsNullOrWhiteSpace(address))
             {
-                IPAddress ipaddresstype;
+                IPAddress parsedAddress;
                 // TryParse accepts both IPv4 and IPv6 text. Anything else, such as a host name,
-                // gets the warning, and only when fromButton is false.
-                if (!IPAddress.TryParse(address, out ipaddresstype) || ipaddresstype == null)
+                // gets the warning, and only when silent is false.
+                if (!IPAddress.TryParse(address, out parsedAddress) || parsedAddress == null)
                 {
-                    if (!fromButton)
+                    if (!silent)
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("Please select a valid IP Adress!", "Invalid IP Address",
                                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -110,20 +110,20 @@ namespace BelbeTor
             // conn stays null if opening fails, so the finally block passes null to GiveConnection
             // in that case.
             SqlCeConnection conn = null;
-            var tbl = new DsChartTableAdapters.tbEventHistoryTableAdapter();
-            var tbC = new DsChart.tbEventHistoryDataTable();
-            var tb = new DsChart.tbEventHistoryDataTable();
+            var chartAdapter = new DsChartTableAdapters.tbEventHistoryTableAdapter();
+            var countryTable = new DsChart.tbEventHistoryDataTable();
+            var serviceTable = new DsChart.tbEventHistoryDataTable();
             try
             {
                 // Both fills share one opened connection, which is handed back in finally whether
                 // or not they succeed.
                 conn = DbHelper.GetOpenedConnection();
-                tbl.Connection = conn;
-                tbl.FillByCountry(tbC);
-                tbl.FillByServiceName(tb);
+                chartAdapter.Connection = conn;
+                chartAdapter.FillByCountry(countryTable);
+                chartAdapter.FillByServiceName(serviceTable);
 
-                CountryChart.DataSource = tbC;
-                ServiceChart.DataSource = tb;
+                CountryChart.DataSource = countryTable;
+                ServiceChart.DataSource = serviceTable;
 
                 CountryChart.Refresh();
                 ServiceChart.Refresh();
@@ -135,9 +135,9 @@ namespace BelbeTor
             finally
             {
                 DbHelper.GiveConnection(conn);
-                tbl.Dispose();
-                tb.Dispose();
-                tbC.Dispose();
+                chartAdapter.Dispose();
+                serviceTable.Dispose();
+                countryTable.Dispose();
             }
         }
 
