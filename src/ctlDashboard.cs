@@ -434,7 +434,7 @@ namespace BelbeTor
       ReportBrowser.Navigate(ResourceStrings.StringLookup.GetString(1462));
       // The address handler is attached only after the first refresh and the report page request,
       // so no lookup competes with the initial load.
-      IpAddressResolved += new DashboardEvents.IpAddressCallback(HandleStatusText);
+      IpAddressResolved += new DashboardEvents.IpAddressCallback(OnIpAddressResolved);
       // The timer is started last, so the first tick always follows a completed setup.
       refreshTimer.Start();
     }
@@ -442,7 +442,7 @@ namespace BelbeTor
     internal void ApplyLicenseLayout()
     {
       // Only the pcGuardianFree licence switches to the fixed layout. The flag is also read by
-      // HandleStatusText to stop live address lookups.
+      // OnIpAddressResolved to stop live address lookups.
       IsLayoutDisabled = LicMan.ActiveLicenseType == EnmLicenseTypes.pcGuardianFree;
       if (IsLayoutDisabled)
       {
@@ -506,7 +506,7 @@ namespace BelbeTor
       }
     }
 
-    private void HandleStatusText(string text)
+    private void OnIpAddressResolved(string text)
     {
       // Lookups run only in the full layout and only while the window is shown and not minimized,
       // so arriving addresses are dropped when nobody is looking.
