@@ -367,9 +367,9 @@ namespace BelbeTor
 
         private void OnAddressKeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character 13 is the Enter key, so pressing Enter runs the same lookup as the Lookup
+            // Pressing Enter runs the same lookup as the Lookup
             // button.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 LookupAddress(AddressBox.Text, false);
             }
