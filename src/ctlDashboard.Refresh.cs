@@ -437,26 +437,19 @@ namespace BelbeTor
                 return;
             }
             // Indexes [0] directly, so each service info call must return at least one entry.
-            // FinalStatusCode is converted to an integer and cast to EnmDashItemStatus without a
-            // range check.
             EnmDashItemStatus ftpStatus
-                = (EnmDashItemStatus)Convert.ToInt32(
-                        ServiceHelper.GetFTPServiceInfo()[0].FinalStatusCode);
+                = ServiceHelper.GetFTPServiceInfo()[0].FinalStatusCode;
 
             EnmDashItemStatus rdpStatus
-                = (EnmDashItemStatus)Convert.ToInt32(
-                        ServiceHelper.GetRDPServiceInfo()[0].FinalStatusCode);
+                = ServiceHelper.GetRDPServiceInfo()[0].FinalStatusCode;
             EnmDashItemStatus sqlStatus
-                = (EnmDashItemStatus)Convert.ToInt32(
-                    ServiceHelper.GetSQLServiceInfo()[0].FinalStatusCode);
+                = ServiceHelper.GetSQLServiceInfo()[0].FinalStatusCode;
 
             EnmDashItemStatus appStatus
-                = (EnmDashItemStatus)Convert.ToInt32(
-                    ServiceHelper.GetApplicationServiceInfo()[0].FinalStatusCode);
+                = ServiceHelper.GetApplicationServiceInfo()[0].FinalStatusCode;
 
             EnmDashItemStatus iisStatus
-                = (EnmDashItemStatus)Convert.ToInt32(
-                    ServiceHelper.GetIISServiceInfo()[0].FinalStatusCode);
+                = ServiceHelper.GetIISServiceInfo()[0].FinalStatusCode;
 
             Boolean isOp1
                 = GuardoBO.Service.SettingsHelper.Config.IsOp1;
