@@ -989,7 +989,7 @@ namespace BelbeTor
             // 
             // RC1
             // 
-            RC1.ApplicationIcon = ((Bitmap)(Resources.EguardoLogo64));
+            RC1.ApplicationIcon = Resources.EguardoLogo64;
             RC1.ExpandCollapseItem.Id = 0;
             RC1.ExpandCollapseItem.Name = "";
             RC1.Items.AddRange(new BarItem[] {
