@@ -191,8 +191,7 @@ namespace BelbeTor
             // detaches it so the closed form is not kept alive or called.
             SystemEvents.SessionSwitch += SystemEvents_SessionSwitch;
 
-            Assembly _AssemblyReflect = Assembly.GetExecutingAssembly();
-            biAbout.Caption = "eGuardo " + _AssemblyReflect.GetName().Version.ToString();
+            biAbout.Caption = "eGuardo " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
             bool licenceChecked = false;
 
             try
