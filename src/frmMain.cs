@@ -34,7 +34,7 @@ namespace BelbeTor
         /// Counts RefreshTimer ticks between forced collections. It is not tied to any animation in
         /// this file.
         /// </summary>
-        private int LogoAnimationTick;
+        private int RefreshTicksSinceCollect;
 
         #region Delegates
 
@@ -128,7 +128,7 @@ namespace BelbeTor
         #region Constructor
         public frmMain()
         {
-            LogoAnimationTick = 0;
+            RefreshTicksSinceCollect = 0;
             setupRequired = false;
             configReloadPending = false;
             _ServiceStatus = false;
@@ -893,14 +893,14 @@ namespace BelbeTor
         private void RefreshTimer_Tick(object sender, EventArgs e)
         {
             RefreshLicenseStatus();
-            if (LogoAnimationTick > 5)
+            if (RefreshTicksSinceCollect > 5)
             {
-                LogoAnimationTick = 0;
+                RefreshTicksSinceCollect = 0;
                 GC.Collect();
             }
             else
             {
-                LogoAnimationTick += 1;
+                RefreshTicksSinceCollect += 1;
             }
         }
 
