@@ -775,7 +775,7 @@ namespace BelbeTor
 
         #region Help & Admin
 
-        private void biMinimize_ItemClick(object sender, EventArgs e)
+        private void RC1_ApplicationButtonClick(object sender, EventArgs e)
         {
             // The application button toggles the minimized ribbon instead of opening a menu.
             RC1.Minimized = !RC1.Minimized;
@@ -1035,7 +1035,7 @@ namespace BelbeTor
             RC1.Size = new Size(1235, 144);
             RC1.StatusBar = RSB1;
             RC1.Toolbar.ShowCustomizeItem = false;
-            RC1.ApplicationButtonClick += new EventHandler(biMinimize_ItemClick);
+            RC1.ApplicationButtonClick += new EventHandler(RC1_ApplicationButtonClick);
             // 
             // biServiceStart
             // 
