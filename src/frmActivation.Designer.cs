@@ -127,7 +127,7 @@ namespace BelbeTor
             this.barHelp.Id = 2;
             this.barHelp.LargeGlyph = global::BelbeTor.Properties.Resources.Help32;
             this.barHelp.Name = "barHelp";
-            this.barHelp.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.EguardoDnHomePageToolStripMenuItem_Click);
+            this.barHelp.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barHelp_ItemClick);
             // 
             // barBtnPasswordSettings
             // 

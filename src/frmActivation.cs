@@ -50,7 +50,7 @@ namespace BelbeTor
             this.Close();
         }
 
-        private void EguardoDnHomePageToolStripMenuItem_Click(object sender, ItemClickEventArgs e)
+        private void barHelp_ItemClick(object sender, ItemClickEventArgs e)
         {
             Helpers.HelpManager.OpenHelp();
         }
