@@ -25,7 +25,7 @@ namespace BelbeTor
         private void ImportConfigFromFile(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             OpenFileDialog od = new OpenFileDialog();
-            od.Filter = Talnono.ConfiguraSs.ToString() + "|*.cfx";
+            od.Filter = SettingsMessages.ImportFileFilter + "|*.cfx";
             od.ShowDialog();
             // Released once closed; the chosen FileName stays readable.
             od.Dispose();
@@ -52,11 +52,11 @@ namespace BelbeTor
                 // several rows is rejected.
                 if (tab.Count != 1)
                 {
-                    XtraMessageBox.Show(Talnono.BackupFileIncorrectDescP0 + "\r\n" + Talnono.BackupFileIncorrectDescP1 + "\r\n" + Talnono.BackupFileIncorrectDescP2 + " " + Talnono.BackupFileIncorrectDescP3, Talnono.BackupFileIncorrectCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    XtraMessageBox.Show(SettingsMessages.BackupFileIncorrectDescP0 + "\r\n" + SettingsMessages.BackupFileIncorrectDescP1 + "\r\n" + SettingsMessages.BackupFileIncorrectDescP2 + " " + SettingsMessages.BackupFileIncorrectDescP3, SettingsMessages.BackupFileIncorrectCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
-                DialogResult result = XtraMessageBox.Show(Talnono.ProgramSettingChangeConfirmDescP0 + "\r\n" + Talnono.ProgramSettingChangeConfirmDescP1, Talnono.ConfirmationCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+                DialogResult result = XtraMessageBox.Show(SettingsMessages.ProgramSettingChangeConfirmDescP0 + "\r\n" + SettingsMessages.ProgramSettingChangeConfirmDescP1, SettingsMessages.ConfirmationCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
 
                 if (result != DialogResult.Yes) return;
 
@@ -87,7 +87,7 @@ namespace BelbeTor
             }
             catch
             {
-                XtraMessageBox.Show(Talnono.BackupFileReadErrorDesc, Talnono.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                XtraMessageBox.Show(SettingsMessages.BackupFileReadErrorDesc, SettingsMessages.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
         }
@@ -98,7 +98,7 @@ namespace BelbeTor
             // running.
             if (mainForm.serviceController.Status != System.ServiceProcess.ServiceControllerStatus.Running)
             {
-                XtraMessageBox.Show(Talnono.DemonServiceIsNotRunningMsg, Talnono.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                XtraMessageBox.Show(SettingsMessages.ServiceIsNotRunningMsg, SettingsMessages.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -121,11 +121,11 @@ namespace BelbeTor
                     blackListAdapter.Fill(dataSet.tbGlobalBlackList);
                 }
                 catch { }
-                blackListView.ViewCaption = Talnono.LastLoadDateWordP0 + DateTime.Now.ToString(Talnono.DateFormat3);
-                XtraMessageBox.Show(Talnono.ResetAllLogsSuccessDesc, Talnono.SuccessCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                blackListView.ViewCaption = SettingsMessages.LastLoadDateWordP0 + DateTime.Now.ToString(SettingsMessages.LastLoadDateFormat);
+                XtraMessageBox.Show(SettingsMessages.ResetAllLogsSuccessDesc, SettingsMessages.SuccessCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
-                XtraMessageBox.Show(Talnono.ResetAllLogsDescP0 + (string.IsNullOrWhiteSpace(returnMessage) ? string.Empty : Talnono.ResetAllLogsDescP1 + returnMessage), Talnono.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                XtraMessageBox.Show(SettingsMessages.ResetAllLogsDescP0 + (string.IsNullOrWhiteSpace(returnMessage) ? string.Empty : SettingsMessages.ResetAllLogsDescP1 + returnMessage), SettingsMessages.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         
         private void SendServiceCommand(object sender, EventArgs e)
@@ -137,10 +137,10 @@ namespace BelbeTor
                 string returnMessage = string.Empty;
                 if (SocketServer.SendParameterlessCommandToServer(EnmServiceCommands.SERVISI_YENIDEN_BASLAT, out returnMessage))
                 {
-                    XtraMessageBox.Show(Talnono.FactorReconfigInfoStartP0 + "\r\n" + Talnono.FactorReconfigInfoStartP1, Talnono.SuccessCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    XtraMessageBox.Show(SettingsMessages.ServiceRestartInfoP0 + "\r\n" + SettingsMessages.ServiceRestartInfoP1, SettingsMessages.SuccessCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
-                    XtraMessageBox.Show(Talnono.FactorReconfigInfoStartP0 + "\r\n" + Talnono.FactorReconfigInfoStartP1 + "\r\n" + Talnono.FactorReconfigInfoStartP2 + (string.IsNullOrWhiteSpace(returnMessage) ? string.Empty : "\r\n" + returnMessage), Talnono.WarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    XtraMessageBox.Show(SettingsMessages.ServiceRestartInfoP0 + "\r\n" + SettingsMessages.ServiceRestartInfoP1 + "\r\n" + SettingsMessages.ServiceRestartInfoP2 + (string.IsNullOrWhiteSpace(returnMessage) ? string.Empty : "\r\n" + returnMessage), SettingsMessages.WarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -166,7 +166,7 @@ namespace BelbeTor
             string FilePath = Path.Combine(Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName), "Atilimweb.exe");
             if (!File.Exists(FilePath))
             {
-                XtraMessageBox.Show(Talnono.ProgramIsNotFoundDescP0 + "\r\n" + Talnono.ProgramIsNotFoundDescP1, Talnono.WarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                XtraMessageBox.Show(SettingsMessages.ProgramIsNotFoundDescP0 + "\r\n" + SettingsMessages.ProgramIsNotFoundDescP1, SettingsMessages.WarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -178,7 +178,7 @@ namespace BelbeTor
             try { Process.Start(info); }
             catch (Exception ex)
             {
-                XtraMessageBox.Show(Talnono.StartProgramErrorDescP0 + ex.Message, Talnono.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                XtraMessageBox.Show(SettingsMessages.StartProgramErrorDescP0 + ex.Message, SettingsMessages.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         
