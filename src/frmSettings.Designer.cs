@@ -95,7 +95,7 @@ namespace BelbeTor
             this.localBlackListButtonPanel = new DevExpress.XtraEditors.PanelControl();
             this.cancelButton = new DevExpress.XtraEditors.SimpleButton();
             this.saveButton = new DevExpress.XtraEditors.SimpleButton();
-            this.adminPasswordTextBox = new DevExpress.XtraEditors.TextEdit();
+            this.localBlackListIpTextBox = new DevExpress.XtraEditors.TextEdit();
             this.mailPanel = new DevExpress.XtraEditors.PanelControl();
             this.localBlackListGrid = new DevExpress.XtraGrid.GridControl();
             this.dataSet = new GuardoDataSet();
@@ -109,10 +109,10 @@ namespace BelbeTor
             this.globalBlackListButtonPanel = new DevExpress.XtraEditors.PanelControl();
             this.applyButton = new DevExpress.XtraEditors.SimpleButton();
             this.restoreDefaultsButton = new DevExpress.XtraEditors.SimpleButton();
-            this.customMessageTextBox = new DevExpress.XtraEditors.TextEdit();
+            this.whiteListIpTextBox = new DevExpress.XtraEditors.TextEdit();
             this.whiteListPanel = new DevExpress.XtraEditors.PanelControl();
             this.whiteListGrid = new DevExpress.XtraGrid.GridControl();
-            this.blackListGrid = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.whiteListView = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.whiteListColumnOne = new DevExpress.XtraGrid.Columns.GridColumn();
             this.whiteListColumnTwo = new DevExpress.XtraGrid.Columns.GridColumn();
             this.whiteListColumnThree = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -128,7 +128,7 @@ namespace BelbeTor
             this.globalBlackListColumnSix = new DevExpress.XtraGrid.Columns.GridColumn();
             this.globalBlackListColumnSeven = new DevExpress.XtraGrid.Columns.GridColumn();
             this.globalBlackListPanel = new DevExpress.XtraEditors.PanelControl();
-            this.helpButton = new DevExpress.XtraEditors.SimpleButton();
+            this.clearLogsButton = new DevExpress.XtraEditors.SimpleButton();
             this.passwordPanel = new DevExpress.XtraEditors.PanelControl();
             this.superTooltipsCaptionLabel = new DevExpress.XtraEditors.LabelControl();
             this.showSuperTooltipsCheckBox = new DevExpress.XtraEditors.CheckEdit();
@@ -233,7 +233,7 @@ namespace BelbeTor
             ((System.ComponentModel.ISupportInitialize)(this.ribbonControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListButtonPanel)).BeginInit();
             this.localBlackListButtonPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.adminPasswordTextBox.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.localBlackListIpTextBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.mailPanel)).BeginInit();
             this.mailPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListGrid)).BeginInit();
@@ -241,11 +241,11 @@ namespace BelbeTor
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.globalBlackListButtonPanel)).BeginInit();
             this.globalBlackListButtonPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.customMessageTextBox.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.whiteListIpTextBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.whiteListPanel)).BeginInit();
             this.whiteListPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.whiteListGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.blackListGrid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.whiteListView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListPanel)).BeginInit();
             this.localBlackListPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.globalBlackListGrid)).BeginInit();
@@ -435,7 +435,7 @@ namespace BelbeTor
             this.localBlackListButtonPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.localBlackListButtonPanel.Controls.Add(this.cancelButton);
             this.localBlackListButtonPanel.Controls.Add(this.saveButton);
-            this.localBlackListButtonPanel.Controls.Add(this.adminPasswordTextBox);
+            this.localBlackListButtonPanel.Controls.Add(this.localBlackListIpTextBox);
             this.localBlackListButtonPanel.Location = new System.Drawing.Point(5, 3);
             this.localBlackListButtonPanel.Name = ResourceStrings.StringLookup.Get(55926);
             this.localBlackListButtonPanel.Size = new System.Drawing.Size(516, 50);
@@ -460,22 +460,22 @@ namespace BelbeTor
             this.saveButton.Text = ResourceStrings.StringLookup.Get(56074);
             this.saveButton.Click += new System.EventHandler(this.AddBlackListIp);
             // 
-            // adminPasswordTextBox
+            // localBlackListIpTextBox
             // 
-            this.adminPasswordTextBox.EditValue = "";
-            this.adminPasswordTextBox.Location = new System.Drawing.Point(7, 15);
-            this.adminPasswordTextBox.MenuManager = this.ribbonControl;
-            this.adminPasswordTextBox.Name = ResourceStrings.StringLookup.Get(56084);
-            this.adminPasswordTextBox.Properties.NullText = ResourceStrings.StringLookup.Get(56110);
-            this.adminPasswordTextBox.Size = new System.Drawing.Size(225, 20);
+            this.localBlackListIpTextBox.EditValue = "";
+            this.localBlackListIpTextBox.Location = new System.Drawing.Point(7, 15);
+            this.localBlackListIpTextBox.MenuManager = this.ribbonControl;
+            this.localBlackListIpTextBox.Name = ResourceStrings.StringLookup.Get(56084);
+            this.localBlackListIpTextBox.Properties.NullText = ResourceStrings.StringLookup.Get(56110);
+            this.localBlackListIpTextBox.Size = new System.Drawing.Size(225, 20);
             adminPasswordTipTitle.Text = ResourceStrings.StringLookup.Get(56210);
             adminPasswordTipItem.LeftIndent = 6;
             adminPasswordTipItem.Text = resources.GetString(ResourceStrings.StringLookup.Get(56258));
             adminPasswordSuperTip.Items.Add(adminPasswordTipTitle);
             adminPasswordSuperTip.Items.Add(adminPasswordTipItem);
-            this.adminPasswordTextBox.SuperTip = adminPasswordSuperTip;
-            this.adminPasswordTextBox.TabIndex = 0;
-            this.adminPasswordTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnEnterKeyPressed);
+            this.localBlackListIpTextBox.SuperTip = adminPasswordSuperTip;
+            this.localBlackListIpTextBox.TabIndex = 0;
+            this.localBlackListIpTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnEnterKeyPressed);
             // 
             // mailPanel
             // 
@@ -587,7 +587,7 @@ namespace BelbeTor
             this.globalBlackListButtonPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.globalBlackListButtonPanel.Controls.Add(this.applyButton);
             this.globalBlackListButtonPanel.Controls.Add(this.restoreDefaultsButton);
-            this.globalBlackListButtonPanel.Controls.Add(this.customMessageTextBox);
+            this.globalBlackListButtonPanel.Controls.Add(this.whiteListIpTextBox);
             this.globalBlackListButtonPanel.Location = new System.Drawing.Point(5, 3);
             this.globalBlackListButtonPanel.Name = ResourceStrings.StringLookup.Get(56860);
             this.globalBlackListButtonPanel.Size = new System.Drawing.Size(516, 50);
@@ -612,22 +612,22 @@ namespace BelbeTor
             this.restoreDefaultsButton.Text = ResourceStrings.StringLookup.Get(57008);
             this.restoreDefaultsButton.Click += new System.EventHandler(this.AddWhiteListIp);
             // 
-            // customMessageTextBox
+            // whiteListIpTextBox
             // 
-            this.customMessageTextBox.EditValue = "";
-            this.customMessageTextBox.Location = new System.Drawing.Point(7, 15);
-            this.customMessageTextBox.MenuManager = this.ribbonControl;
-            this.customMessageTextBox.Name = ResourceStrings.StringLookup.Get(57018);
-            this.customMessageTextBox.Properties.NullText = ResourceStrings.StringLookup.Get(57050);
-            this.customMessageTextBox.Size = new System.Drawing.Size(225, 20);
+            this.whiteListIpTextBox.EditValue = "";
+            this.whiteListIpTextBox.Location = new System.Drawing.Point(7, 15);
+            this.whiteListIpTextBox.MenuManager = this.ribbonControl;
+            this.whiteListIpTextBox.Name = ResourceStrings.StringLookup.Get(57018);
+            this.whiteListIpTextBox.Properties.NullText = ResourceStrings.StringLookup.Get(57050);
+            this.whiteListIpTextBox.Size = new System.Drawing.Size(225, 20);
             customMessageTipTitle.Text = ResourceStrings.StringLookup.Get(57150);
             customMessageTipItem.LeftIndent = 6;
             customMessageTipItem.Text = resources.GetString(ResourceStrings.StringLookup.Get(57198));
             customMessageSuperTip.Items.Add(customMessageTipTitle);
             customMessageSuperTip.Items.Add(customMessageTipItem);
-            this.customMessageTextBox.SuperTip = customMessageSuperTip;
-            this.customMessageTextBox.TabIndex = 3;
-            this.customMessageTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnEnterKeyPressedInGrid);
+            this.whiteListIpTextBox.SuperTip = customMessageSuperTip;
+            this.whiteListIpTextBox.TabIndex = 3;
+            this.whiteListIpTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnEnterKeyPressedInGrid);
             // 
             // whiteListPanel
             // 
@@ -646,26 +646,26 @@ namespace BelbeTor
             this.whiteListGrid.DataSource = this.dataSet;
             this.whiteListGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.whiteListGrid.Location = new System.Drawing.Point(7, 7);
-            this.whiteListGrid.MainView = this.blackListGrid;
+            this.whiteListGrid.MainView = this.whiteListView;
             this.whiteListGrid.MenuManager = this.ribbonControl;
             this.whiteListGrid.Name = ResourceStrings.StringLookup.Get(57292);
             this.whiteListGrid.Size = new System.Drawing.Size(502, 388);
             this.whiteListGrid.TabIndex = 0;
             this.whiteListGrid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-                this.blackListGrid});
+                this.whiteListView});
             // 
-            // blackListGrid
+            // whiteListView
             // 
-            this.blackListGrid.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.whiteListView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
                 this.whiteListColumnOne,
                 this.whiteListColumnTwo,
                 this.whiteListColumnThree});
-            this.blackListGrid.GridControl = this.whiteListGrid;
-            this.blackListGrid.Name = ResourceStrings.StringLookup.Get(57320);
-            this.blackListGrid.OptionsBehavior.AllowAddRows = DevExpress.Utils.DefaultBoolean.False;
-            this.blackListGrid.OptionsBehavior.AllowDeleteRows = DevExpress.Utils.DefaultBoolean.True;
-            this.blackListGrid.OptionsSelection.EnableAppearanceFocusedCell = false;
-            this.blackListGrid.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnDeleteKeyDownInGrid);
+            this.whiteListView.GridControl = this.whiteListGrid;
+            this.whiteListView.Name = ResourceStrings.StringLookup.Get(57320);
+            this.whiteListView.OptionsBehavior.AllowAddRows = DevExpress.Utils.DefaultBoolean.False;
+            this.whiteListView.OptionsBehavior.AllowDeleteRows = DevExpress.Utils.DefaultBoolean.True;
+            this.whiteListView.OptionsSelection.EnableAppearanceFocusedCell = false;
+            this.whiteListView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnDeleteKeyDownInGrid);
             // 
             // whiteListColumnOne
             // 
@@ -819,27 +819,27 @@ namespace BelbeTor
             // 
             this.toolTipController.SetAllowHtmlText(this.globalBlackListPanel, DevExpress.Utils.DefaultBoolean.Default);
             this.globalBlackListPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.globalBlackListPanel.Controls.Add(this.helpButton);
+            this.globalBlackListPanel.Controls.Add(this.clearLogsButton);
             this.globalBlackListPanel.Location = new System.Drawing.Point(5, 3);
             this.globalBlackListPanel.Name = ResourceStrings.StringLookup.Get(58260);
             this.globalBlackListPanel.Size = new System.Drawing.Size(516, 42);
             this.globalBlackListPanel.TabIndex = 2;
             // 
-            // helpButton
+            // clearLogsButton
             // 
-            this.helpButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.helpButton.Location = new System.Drawing.Point(358, 9);
-            this.helpButton.Name = ResourceStrings.StringLookup.Get(58290);
-            this.helpButton.Size = new System.Drawing.Size(151, 23);
+            this.clearLogsButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.clearLogsButton.Location = new System.Drawing.Point(358, 9);
+            this.clearLogsButton.Name = ResourceStrings.StringLookup.Get(58290);
+            this.clearLogsButton.Size = new System.Drawing.Size(151, 23);
             helpButtonTipTitle.Text = ResourceStrings.StringLookup.Get(58344);
             helpButtonTipItem.LeftIndent = 6;
             helpButtonTipItem.Text = ResourceStrings.StringLookup.Get(58398);
             helpButtonSuperTip.Items.Add(helpButtonTipTitle);
             helpButtonSuperTip.Items.Add(helpButtonTipItem);
-            this.helpButton.SuperTip = helpButtonSuperTip;
-            this.helpButton.TabIndex = 3;
-            this.helpButton.Text = ResourceStrings.StringLookup.Get(58632);
-            this.helpButton.Click += new System.EventHandler(this.RefreshBlackList);
+            this.clearLogsButton.SuperTip = helpButtonSuperTip;
+            this.clearLogsButton.TabIndex = 3;
+            this.clearLogsButton.Text = ResourceStrings.StringLookup.Get(58632);
+            this.clearLogsButton.Click += new System.EventHandler(this.RefreshBlackList);
             // 
             // passwordPanel
             // 
@@ -1965,7 +1965,7 @@ namespace BelbeTor
             ((System.ComponentModel.ISupportInitialize)(this.ribbonControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListButtonPanel)).EndInit();
             this.localBlackListButtonPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.adminPasswordTextBox.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.localBlackListIpTextBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.mailPanel)).EndInit();
             this.mailPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListGrid)).EndInit();
@@ -1973,11 +1973,11 @@ namespace BelbeTor
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.globalBlackListButtonPanel)).EndInit();
             this.globalBlackListButtonPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.customMessageTextBox.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.whiteListIpTextBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.whiteListPanel)).EndInit();
             this.whiteListPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.whiteListGrid)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.blackListGrid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.whiteListView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListPanel)).EndInit();
             this.localBlackListPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.globalBlackListGrid)).EndInit();

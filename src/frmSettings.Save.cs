@@ -430,7 +430,7 @@ namespace BelbeTor
 
         void AddBlackListIp(object sender, EventArgs e)
         {
-            string ip = this.adminPasswordTextBox.Text.Trim();
+            string ip = this.localBlackListIpTextBox.Text.Trim();
             if (string.IsNullOrWhiteSpace(ip) || !FireWallHelper.TestIP(ip))
             {
                 XtraMessageBox.Show("Please enter valid IP adress!", "Adress error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -459,7 +459,7 @@ namespace BelbeTor
 
             // The box is cleared only after a row was added, so rejected input stays for
             // correction.
-            this.adminPasswordTextBox.Text = string.Empty;
+            this.localBlackListIpTextBox.Text = string.Empty;
         }
 
         void ConfirmDeleteSelectedRows(object sender, EventArgs e)
@@ -478,7 +478,7 @@ namespace BelbeTor
 
         private void AddWhiteListIp(object sender, EventArgs e)
         {
-            string ip = this.customMessageTextBox.Text.Trim();
+            string ip = this.whiteListIpTextBox.Text.Trim();
             if (string.IsNullOrWhiteSpace(ip) || !FireWallHelper.TestIP(ip))
             {
                 XtraMessageBox.Show("Please enter valid IP adress!", "Adress error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -496,15 +496,15 @@ namespace BelbeTor
             this.dataSet.tbWhiteList.AddtbWhiteListRow(ip, string.Empty);
 
             // Cleared only on a successful add.
-            this.customMessageTextBox.Text = string.Empty;
+            this.whiteListIpTextBox.Text = string.Empty;
         }
 
         private void DeleteFocusedBlackListRow(object sender, EventArgs e)
         {
             // Negative handles are not data rows, so only a real focused row is handled.
-            if (this.blackListGrid.FocusedRowHandle > -1)
+            if (this.whiteListView.FocusedRowHandle > -1)
             {
-                DataRow dr = this.blackListGrid.GetDataRow(this.blackListGrid.FocusedRowHandle);
+                DataRow dr = this.whiteListView.GetDataRow(this.whiteListView.FocusedRowHandle);
                 if (dr == null) return;
 
                 // The grid row is removed only when the helper reports success, so the grid does
@@ -512,7 +512,7 @@ namespace BelbeTor
                 if (BelbeTor.Helpers.Misc.RemoveIpFromWhiteList(dr["IP"].ToString(), this.mainForm))
                 {
 
-                    this.blackListGrid.DeleteRow(this.blackListGrid.FocusedRowHandle);
+                    this.whiteListView.DeleteRow(this.whiteListView.FocusedRowHandle);
                 }
             }
         }

@@ -68,7 +68,7 @@ namespace BelbeTor
         private DevExpress.XtraEditors.PanelControl globalBlackListButtonPanel;
         private DevExpress.XtraEditors.PanelControl whiteListPanel;
         private DevExpress.XtraGrid.GridControl whiteListGrid;
-        private DevExpress.XtraGrid.Views.Grid.GridView blackListGrid;
+        private DevExpress.XtraGrid.Views.Grid.GridView whiteListView;
         private DevExpress.XtraGrid.Columns.GridColumn whiteListColumnOne;
         private DevExpress.XtraGrid.Columns.GridColumn whiteListColumnTwo;
         private DevExpress.XtraGrid.Columns.GridColumn whiteListColumnThree;
@@ -100,11 +100,11 @@ namespace BelbeTor
         private DevExpress.XtraEditors.SpinEdit failBlockCountSpin;
         private DevExpress.XtraEditors.LabelControl failBlockCaptionLabel;
         private DevExpress.XtraEditors.SimpleButton saveButton;
-        private DevExpress.XtraEditors.TextEdit adminPasswordTextBox;
+        private DevExpress.XtraEditors.TextEdit localBlackListIpTextBox;
         private DevExpress.XtraEditors.SimpleButton cancelButton;
         private DevExpress.XtraEditors.SimpleButton applyButton;
         private DevExpress.XtraEditors.SimpleButton restoreDefaultsButton;
-        private DevExpress.XtraEditors.TextEdit customMessageTextBox;
+        private DevExpress.XtraEditors.TextEdit whiteListIpTextBox;
         private DevExpress.XtraEditors.LabelControl customMessageLabel;
         private DevExpress.XtraEditors.SpinEdit autoResetCounterHoursSpinEdit;
         private DevExpress.XtraEditors.LabelControl autoResetCounterHoursLabel;
@@ -130,7 +130,7 @@ namespace BelbeTor
         private DevExpress.XtraEditors.PanelControl logWatcherPanel;
         private DevExpress.XtraEditors.PanelControl ruleHelpPanel;
         private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit helpHyperLinkEdit;
-        private DevExpress.XtraEditors.SimpleButton helpButton;
+        private DevExpress.XtraEditors.SimpleButton clearLogsButton;
         private DevExpress.XtraEditors.PanelControl passwordPanel;
         private DevExpress.XtraEditors.LabelControl superTooltipsCaptionLabel;
         private DevExpress.XtraEditors.CheckEdit showSuperTooltipsCheckBox;

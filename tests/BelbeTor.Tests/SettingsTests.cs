@@ -174,9 +174,9 @@ namespace BelbeTor.Tests
                 OpenSettings();
                 GuardoDataSet data = Reach.Field<GuardoDataSet>(form, "dataSet");
                 GridView blackList = BindList("localBlackListGrid", "localBlackListView", "tbLocalBlackList");
-                GridView whiteList = BindList("whiteListGrid", "blackListGrid", "tbWhiteList");
-                TextEdit blackBox = Reach.Field<TextEdit>(form, "adminPasswordTextBox");
-                TextEdit whiteBox = Reach.Field<TextEdit>(form, "customMessageTextBox");
+                GridView whiteList = BindList("whiteListGrid", "whiteListView", "tbWhiteList");
+                TextEdit blackBox = Reach.Field<TextEdit>(form, "localBlackListIpTextBox");
+                TextEdit whiteBox = Reach.Field<TextEdit>(form, "whiteListIpTextBox");
 
                 foreach (string entry in new[] { "10.1.2.3", "3389", "10.1.2.3", "no-address" })
                 {
@@ -233,14 +233,14 @@ namespace BelbeTor.Tests
                 // The designer hides the page of the global blacklist and its refresh button (PageVisible =
                 // false) and nothing shows it: the test shows it to reach the button.
                 Reach.Field<XtraTabPage>(form, "whiteListTabPage").PageVisible = true;
-                Click("helpButton");
+                Click("clearLogsButton");
                 Assert.Equal(new[] { "The service is not running." }, ui.Messages);
                 try
                 {
                     string log = StartService();
                     TestDatabase.Execute("INSERT INTO tbGlobalBlackList (IP, Country, AddedDate) VALUES (@p0, @p1, @p2)", "203.0.113.9", "TR", DateTime.Now);
 
-                    Click("helpButton");
+                    Click("clearLogsButton");
 
                     Assert.Contains("URK_TUMLOGLARISIL -> OK", ServiceLog(log, "URK_TUMLOGLARISIL -> OK"));
                     Assert.Equal("203.0.113.9", Assert.Single(data.tbGlobalBlackList.Select())["IP"]);
