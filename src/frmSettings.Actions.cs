@@ -92,7 +92,7 @@ namespace BelbeTor
             }
         }
 
-        private void RefreshBlackList(object sender, EventArgs e)
+        private void ClearAllLogs(object sender, EventArgs e)
         {
             // The clear-logs command goes over the socket, so it is sent only while the service is
             // running.
@@ -182,14 +182,14 @@ namespace BelbeTor
             }
         }
         
-        private void OnEnterKeyPressed(object sender, KeyPressEventArgs e)
+        private void OnLocalBlackListIpKeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter arrives as a carriage return in KeyPress.
             if (e.KeyChar == '\r')
                 AddBlackListIp(sender, new EventArgs());
         }
 
-        private void OnEnterKeyPressedInGrid(object sender, KeyPressEventArgs e)
+        private void OnWhiteListIpKeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r')
                 AddWhiteListIp(sender, new EventArgs());
@@ -204,7 +204,7 @@ namespace BelbeTor
         private void OnDeleteKeyDownInGrid(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Delete)
-                DeleteFocusedBlackListRow(sender, new EventArgs());
+                DeleteFocusedWhiteListRow(sender, new EventArgs());
         }
 
         private void OnHelpClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -353,7 +353,7 @@ namespace BelbeTor
             this.barItemOne.Id = 1;
             this.barItemOne.LargeGlyph = BelbeTor.Properties.Resources.Save32;
             this.barItemOne.Name = ResourceStrings.StringLookup.Get(55338);
-            this.barItemOne.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnBarItemClick);
+            this.barItemOne.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSaveItemClick);
             // 
             // barItemTwo
             // 
@@ -475,7 +475,7 @@ namespace BelbeTor
             adminPasswordSuperTip.Items.Add(adminPasswordTipItem);
             this.localBlackListIpTextBox.SuperTip = adminPasswordSuperTip;
             this.localBlackListIpTextBox.TabIndex = 0;
-            this.localBlackListIpTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnEnterKeyPressed);
+            this.localBlackListIpTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnLocalBlackListIpKeyPress);
             // 
             // mailPanel
             // 
@@ -601,7 +601,7 @@ namespace BelbeTor
             this.applyButton.Size = new System.Drawing.Size(190, 20);
             this.applyButton.TabIndex = 5;
             this.applyButton.Text = ResourceStrings.StringLookup.Get(56930);
-            this.applyButton.Click += new System.EventHandler(this.DeleteFocusedBlackListRow);
+            this.applyButton.Click += new System.EventHandler(this.DeleteFocusedWhiteListRow);
             // 
             // restoreDefaultsButton
             // 
@@ -627,7 +627,7 @@ namespace BelbeTor
             customMessageSuperTip.Items.Add(customMessageTipItem);
             this.whiteListIpTextBox.SuperTip = customMessageSuperTip;
             this.whiteListIpTextBox.TabIndex = 3;
-            this.whiteListIpTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnEnterKeyPressedInGrid);
+            this.whiteListIpTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnWhiteListIpKeyPress);
             // 
             // whiteListPanel
             // 
@@ -839,7 +839,7 @@ namespace BelbeTor
             this.clearLogsButton.SuperTip = helpButtonSuperTip;
             this.clearLogsButton.TabIndex = 3;
             this.clearLogsButton.Text = ResourceStrings.StringLookup.Get(58632);
-            this.clearLogsButton.Click += new System.EventHandler(this.RefreshBlackList);
+            this.clearLogsButton.Click += new System.EventHandler(this.ClearAllLogs);
             // 
             // passwordPanel
             // 

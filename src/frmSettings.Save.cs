@@ -499,7 +499,7 @@ namespace BelbeTor
             this.whiteListIpTextBox.Text = string.Empty;
         }
 
-        private void DeleteFocusedBlackListRow(object sender, EventArgs e)
+        private void DeleteFocusedWhiteListRow(object sender, EventArgs e)
         {
             // Negative handles are not data rows, so only a real focused row is handled.
             if (this.whiteListView.FocusedRowHandle > -1)

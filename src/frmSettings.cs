@@ -458,7 +458,7 @@ namespace BelbeTor
         /// <summary>
         /// Ribbon button that saves without closing the form.
         /// </summary>
-        private void OnBarItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnSaveItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             SaveSettings(false);
         }
