@@ -33,7 +33,6 @@ namespace BelbeTor
             // A cancelled dialog leaves FileName empty, so nothing is read.
             if (string.IsNullOrWhiteSpace(od.FileName)) return;
 
-            byte[] data = null;
             GuardoDataSet.tbProgramConfigDataTable tab = new GuardoDataSet.tbProgramConfigDataTable();
 
             MemoryStream stream = null;
@@ -42,8 +41,7 @@ namespace BelbeTor
             // reloads, ends in the same read-error message.
             try
             {
-                data = EncryptionManager.DecryptByte(File.ReadAllBytes(od.FileName));
-                stream = new MemoryStream(data);
+                stream = new MemoryStream(EncryptionManager.DecryptByte(File.ReadAllBytes(od.FileName)));
 
                 tab.ReadXml(stream);
                 tab.AcceptChanges();

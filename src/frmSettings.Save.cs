@@ -596,10 +596,9 @@ namespace BelbeTor
             _sf.Filter = "Guardo File(*.grd)|*.grd";
             _sf.DefaultExt = "grd";
             _sf.FileName = "GuardoSettings";
-            DialogResult dialogResult = _sf.ShowDialog();
 
 
-            if (dialogResult != DialogResult.OK || string.IsNullOrWhiteSpace(_sf.FileName))
+            if (_sf.ShowDialog() != DialogResult.OK || string.IsNullOrWhiteSpace(_sf.FileName))
             {
                 return;
             }
@@ -626,9 +625,7 @@ namespace BelbeTor
                     // table without a separate schema.
                     _dt.WriteXml(_ms, XmlWriteMode.WriteSchema);
                     
-                    byte[] _enc = EncryptionManager.EncryptByte(_ms.ToArray());
-                    
-                    File.WriteAllBytes(_sf.FileName, _enc);
+                    File.WriteAllBytes(_sf.FileName, EncryptionManager.EncryptByte(_ms.ToArray()));
                 }
                 catch (Exception ex)
                 {
