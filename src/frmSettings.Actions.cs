@@ -142,17 +142,17 @@ namespace BelbeTor
             }
         }
 
-        private void OnToolOneClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnUrlScanItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             OpenLink("Update.exe");
         }
 
-        private void OnToolTwoClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnAdvancedItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             OpenLink(SettingsHelper.UiLanguageCode);
         }
 
-        private void OnToolThreeClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnWindowsComponentsItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             OpenLink(SettingsHelper.UiLanguageCode + "/egitim");
         }

@@ -17,16 +17,16 @@ namespace BelbeTor
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            DevExpress.Utils.SuperToolTip adminPasswordSuperTip = new DevExpress.Utils.SuperToolTip();
-            DevExpress.Utils.ToolTipTitleItem adminPasswordTipTitle = new DevExpress.Utils.ToolTipTitleItem();
-            DevExpress.Utils.ToolTipItem adminPasswordTipItem = new DevExpress.Utils.ToolTipItem();
+            DevExpress.Utils.SuperToolTip localBlackListIpSuperTip = new DevExpress.Utils.SuperToolTip();
+            DevExpress.Utils.ToolTipTitleItem localBlackListIpTipTitle = new DevExpress.Utils.ToolTipTitleItem();
+            DevExpress.Utils.ToolTipItem localBlackListIpTipItem = new DevExpress.Utils.ToolTipItem();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmSettings));
             DevExpress.Utils.SuperToolTip customMessageSuperTip = new DevExpress.Utils.SuperToolTip();
             DevExpress.Utils.ToolTipTitleItem customMessageTipTitle = new DevExpress.Utils.ToolTipTitleItem();
             DevExpress.Utils.ToolTipItem customMessageTipItem = new DevExpress.Utils.ToolTipItem();
-            DevExpress.Utils.SuperToolTip helpButtonSuperTip = new DevExpress.Utils.SuperToolTip();
-            DevExpress.Utils.ToolTipTitleItem helpButtonTipTitle = new DevExpress.Utils.ToolTipTitleItem();
-            DevExpress.Utils.ToolTipItem helpButtonTipItem = new DevExpress.Utils.ToolTipItem();
+            DevExpress.Utils.SuperToolTip clearLogsSuperTip = new DevExpress.Utils.SuperToolTip();
+            DevExpress.Utils.ToolTipTitleItem clearLogsTipTitle = new DevExpress.Utils.ToolTipTitleItem();
+            DevExpress.Utils.ToolTipItem clearLogsTipItem = new DevExpress.Utils.ToolTipItem();
             DevExpress.Utils.SuperToolTip userPasswordSuperTip = new DevExpress.Utils.SuperToolTip();
             DevExpress.Utils.ToolTipTitleItem userPasswordTipTitle = new DevExpress.Utils.ToolTipTitleItem();
             DevExpress.Utils.ToolTipItem userPasswordTipItem = new DevExpress.Utils.ToolTipItem();
@@ -88,15 +88,15 @@ namespace BelbeTor
             this.urlScanBarItem = new DevExpress.XtraBars.BarButtonItem();
             this.advancedBarItem = new DevExpress.XtraBars.BarButtonItem();
             this.windowsComponentsBarItem = new DevExpress.XtraBars.BarButtonItem();
-            this.licenseBarItem = new DevExpress.XtraBars.BarButtonItem();
+            this.helpBarItem = new DevExpress.XtraBars.BarButtonItem();
             this.ribbonPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.ribbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.toolTipController = new DevExpress.Utils.DefaultToolTipController(this.components);
             this.localBlackListButtonPanel = new DevExpress.XtraEditors.PanelControl();
-            this.cancelButton = new DevExpress.XtraEditors.SimpleButton();
-            this.saveButton = new DevExpress.XtraEditors.SimpleButton();
+            this.deleteLocalBlackListRowsButton = new DevExpress.XtraEditors.SimpleButton();
+            this.addLocalBlackListIpButton = new DevExpress.XtraEditors.SimpleButton();
             this.localBlackListIpTextBox = new DevExpress.XtraEditors.TextEdit();
-            this.mailPanel = new DevExpress.XtraEditors.PanelControl();
+            this.localBlackListPanel = new DevExpress.XtraEditors.PanelControl();
             this.localBlackListGrid = new DevExpress.XtraGrid.GridControl();
             this.dataSet = new GuardoDataSet();
             this.localBlackListView = new DevExpress.XtraGrid.Views.Grid.GridView();
@@ -106,9 +106,9 @@ namespace BelbeTor
             this.localBlackListColumnFour = new DevExpress.XtraGrid.Columns.GridColumn();
             this.localBlackListColumnFive = new DevExpress.XtraGrid.Columns.GridColumn();
             this.localBlackListColumnSix = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.globalBlackListButtonPanel = new DevExpress.XtraEditors.PanelControl();
-            this.applyButton = new DevExpress.XtraEditors.SimpleButton();
-            this.restoreDefaultsButton = new DevExpress.XtraEditors.SimpleButton();
+            this.whiteListButtonPanel = new DevExpress.XtraEditors.PanelControl();
+            this.deleteWhiteListRowButton = new DevExpress.XtraEditors.SimpleButton();
+            this.addWhiteListIpButton = new DevExpress.XtraEditors.SimpleButton();
             this.whiteListIpTextBox = new DevExpress.XtraEditors.TextEdit();
             this.whiteListPanel = new DevExpress.XtraEditors.PanelControl();
             this.whiteListGrid = new DevExpress.XtraGrid.GridControl();
@@ -116,7 +116,7 @@ namespace BelbeTor
             this.whiteListColumnOne = new DevExpress.XtraGrid.Columns.GridColumn();
             this.whiteListColumnTwo = new DevExpress.XtraGrid.Columns.GridColumn();
             this.whiteListColumnThree = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.localBlackListPanel = new DevExpress.XtraEditors.PanelControl();
+            this.globalBlackListPanel = new DevExpress.XtraEditors.PanelControl();
             this.globalBlackListGrid = new DevExpress.XtraGrid.GridControl();
             this.blackListView = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.globalBlackListColumnOne = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -127,7 +127,7 @@ namespace BelbeTor
             this.globalBlackListColumnFive = new DevExpress.XtraGrid.Columns.GridColumn();
             this.globalBlackListColumnSix = new DevExpress.XtraGrid.Columns.GridColumn();
             this.globalBlackListColumnSeven = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.globalBlackListPanel = new DevExpress.XtraEditors.PanelControl();
+            this.globalBlackListButtonPanel = new DevExpress.XtraEditors.PanelControl();
             this.clearLogsButton = new DevExpress.XtraEditors.SimpleButton();
             this.passwordPanel = new DevExpress.XtraEditors.PanelControl();
             this.superTooltipsCaptionLabel = new DevExpress.XtraEditors.LabelControl();
@@ -212,8 +212,8 @@ namespace BelbeTor
             this.mailTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.subTabControl = new DevExpress.XtraTab.XtraTabControl();
             this.blackListTabPage = new DevExpress.XtraTab.XtraTabPage();
-            this.blockingTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.whiteListTabPage = new DevExpress.XtraTab.XtraTabPage();
+            this.globalBlackListTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.generalTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.mainTabControl = new DevExpress.XtraTab.XtraTabControl();
             this.logWatcherTabPage = new DevExpress.XtraTab.XtraTabPage();
@@ -234,25 +234,25 @@ namespace BelbeTor
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListButtonPanel)).BeginInit();
             this.localBlackListButtonPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListIpTextBox.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.mailPanel)).BeginInit();
-            this.mailPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.localBlackListPanel)).BeginInit();
+            this.localBlackListPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListView)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.globalBlackListButtonPanel)).BeginInit();
-            this.globalBlackListButtonPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.whiteListButtonPanel)).BeginInit();
+            this.whiteListButtonPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.whiteListIpTextBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.whiteListPanel)).BeginInit();
             this.whiteListPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.whiteListGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.whiteListView)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.localBlackListPanel)).BeginInit();
-            this.localBlackListPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.globalBlackListPanel)).BeginInit();
+            this.globalBlackListPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.globalBlackListGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.blackListView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.helpHyperLinkEdit)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.globalBlackListPanel)).BeginInit();
-            this.globalBlackListPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.globalBlackListButtonPanel)).BeginInit();
+            this.globalBlackListButtonPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.passwordPanel)).BeginInit();
             this.passwordPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.showSuperTooltipsCheckBox.Properties)).BeginInit();
@@ -305,8 +305,8 @@ namespace BelbeTor
             ((System.ComponentModel.ISupportInitialize)(this.subTabControl)).BeginInit();
             this.subTabControl.SuspendLayout();
             this.blackListTabPage.SuspendLayout();
-            this.blockingTabPage.SuspendLayout();
             this.whiteListTabPage.SuspendLayout();
+            this.globalBlackListTabPage.SuspendLayout();
             this.generalTabPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.mainTabControl)).BeginInit();
             this.mainTabControl.SuspendLayout();
@@ -331,7 +331,7 @@ namespace BelbeTor
                 this.urlScanBarItem,
                 this.advancedBarItem,
                 this.windowsComponentsBarItem,
-                this.licenseBarItem});
+                this.helpBarItem});
             this.ribbonControl.Location = new System.Drawing.Point(0, 0);
             this.ribbonControl.MaxItemId = 15;
             this.ribbonControl.Name = ResourceStrings.StringLookup.Get(55292);
@@ -380,7 +380,7 @@ namespace BelbeTor
             this.urlScanBarItem.Id = 10;
             this.urlScanBarItem.LargeGlyph = BelbeTor.Properties.Resources.Install32;
             this.urlScanBarItem.Name = ResourceStrings.StringLookup.Get(55550);
-            this.urlScanBarItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnToolOneClick);
+            this.urlScanBarItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnUrlScanItemClick);
             // 
             // advancedBarItem
             // 
@@ -389,7 +389,7 @@ namespace BelbeTor
             this.advancedBarItem.Id = 12;
             this.advancedBarItem.LargeGlyph = BelbeTor.Properties.Resources.Uninstall32;
             this.advancedBarItem.Name = ResourceStrings.StringLookup.Get(55626);
-            this.advancedBarItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnToolTwoClick);
+            this.advancedBarItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAdvancedItemClick);
             // 
             // windowsComponentsBarItem
             // 
@@ -398,16 +398,16 @@ namespace BelbeTor
             this.windowsComponentsBarItem.Id = 13;
             this.windowsComponentsBarItem.LargeGlyph = BelbeTor.Properties.Resources.Windows32;
             this.windowsComponentsBarItem.Name = ResourceStrings.StringLookup.Get(55742);
-            this.windowsComponentsBarItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnToolThreeClick);
+            this.windowsComponentsBarItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnWindowsComponentsItemClick);
             // 
-            // licenseBarItem
+            // helpBarItem
             // 
-            this.licenseBarItem.Caption = ResourceStrings.StringLookup.Get(55800);
-            this.licenseBarItem.Glyph = BelbeTor.Properties.Resources.Help32;
-            this.licenseBarItem.Id = 14;
-            this.licenseBarItem.LargeGlyph = BelbeTor.Properties.Resources.Help32;
-            this.licenseBarItem.Name = ResourceStrings.StringLookup.Get(55812);
-            this.licenseBarItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnHelpClick);
+            this.helpBarItem.Caption = ResourceStrings.StringLookup.Get(55800);
+            this.helpBarItem.Glyph = BelbeTor.Properties.Resources.Help32;
+            this.helpBarItem.Id = 14;
+            this.helpBarItem.LargeGlyph = BelbeTor.Properties.Resources.Help32;
+            this.helpBarItem.Name = ResourceStrings.StringLookup.Get(55812);
+            this.helpBarItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnHelpClick);
             // 
             // ribbonPage
             // 
@@ -424,7 +424,7 @@ namespace BelbeTor
             this.ribbonPageGroup.ItemLinks.Add(this.urlScanBarItem);
             this.ribbonPageGroup.ItemLinks.Add(this.advancedBarItem);
             this.ribbonPageGroup.ItemLinks.Add(this.windowsComponentsBarItem);
-            this.ribbonPageGroup.ItemLinks.Add(this.licenseBarItem);
+            this.ribbonPageGroup.ItemLinks.Add(this.helpBarItem);
             this.ribbonPageGroup.Name = ResourceStrings.StringLookup.Get(55870);
             this.ribbonPageGroup.ShowCaptionButton = false;
             this.ribbonPageGroup.Text = ResourceStrings.StringLookup.Get(55906);
@@ -433,32 +433,32 @@ namespace BelbeTor
             // 
             this.toolTipController.SetAllowHtmlText(this.localBlackListButtonPanel, DevExpress.Utils.DefaultBoolean.Default);
             this.localBlackListButtonPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.localBlackListButtonPanel.Controls.Add(this.cancelButton);
-            this.localBlackListButtonPanel.Controls.Add(this.saveButton);
+            this.localBlackListButtonPanel.Controls.Add(this.deleteLocalBlackListRowsButton);
+            this.localBlackListButtonPanel.Controls.Add(this.addLocalBlackListIpButton);
             this.localBlackListButtonPanel.Controls.Add(this.localBlackListIpTextBox);
             this.localBlackListButtonPanel.Location = new System.Drawing.Point(5, 3);
             this.localBlackListButtonPanel.Name = ResourceStrings.StringLookup.Get(55926);
             this.localBlackListButtonPanel.Size = new System.Drawing.Size(516, 50);
             this.localBlackListButtonPanel.TabIndex = 1;
             // 
-            // cancelButton
+            // deleteLocalBlackListRowsButton
             // 
-            this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.cancelButton.Location = new System.Drawing.Point(320, 15);
-            this.cancelButton.Name = ResourceStrings.StringLookup.Get(55956);
-            this.cancelButton.Size = new System.Drawing.Size(189, 20);
-            this.cancelButton.TabIndex = 2;
-            this.cancelButton.Text = ResourceStrings.StringLookup.Get(55996);
-            this.cancelButton.Click += new System.EventHandler(this.ConfirmDeleteSelectedRows);
+            this.deleteLocalBlackListRowsButton.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.deleteLocalBlackListRowsButton.Location = new System.Drawing.Point(320, 15);
+            this.deleteLocalBlackListRowsButton.Name = ResourceStrings.StringLookup.Get(55956);
+            this.deleteLocalBlackListRowsButton.Size = new System.Drawing.Size(189, 20);
+            this.deleteLocalBlackListRowsButton.TabIndex = 2;
+            this.deleteLocalBlackListRowsButton.Text = ResourceStrings.StringLookup.Get(55996);
+            this.deleteLocalBlackListRowsButton.Click += new System.EventHandler(this.ConfirmDeleteSelectedRows);
             // 
-            // saveButton
+            // addLocalBlackListIpButton
             // 
-            this.saveButton.Location = new System.Drawing.Point(239, 15);
-            this.saveButton.Name = ResourceStrings.StringLookup.Get(56040);
-            this.saveButton.Size = new System.Drawing.Size(75, 20);
-            this.saveButton.TabIndex = 1;
-            this.saveButton.Text = ResourceStrings.StringLookup.Get(56074);
-            this.saveButton.Click += new System.EventHandler(this.AddBlackListIp);
+            this.addLocalBlackListIpButton.Location = new System.Drawing.Point(239, 15);
+            this.addLocalBlackListIpButton.Name = ResourceStrings.StringLookup.Get(56040);
+            this.addLocalBlackListIpButton.Size = new System.Drawing.Size(75, 20);
+            this.addLocalBlackListIpButton.TabIndex = 1;
+            this.addLocalBlackListIpButton.Text = ResourceStrings.StringLookup.Get(56074);
+            this.addLocalBlackListIpButton.Click += new System.EventHandler(this.AddBlackListIp);
             // 
             // localBlackListIpTextBox
             // 
@@ -468,25 +468,25 @@ namespace BelbeTor
             this.localBlackListIpTextBox.Name = ResourceStrings.StringLookup.Get(56084);
             this.localBlackListIpTextBox.Properties.NullText = ResourceStrings.StringLookup.Get(56110);
             this.localBlackListIpTextBox.Size = new System.Drawing.Size(225, 20);
-            adminPasswordTipTitle.Text = ResourceStrings.StringLookup.Get(56210);
-            adminPasswordTipItem.LeftIndent = 6;
-            adminPasswordTipItem.Text = resources.GetString(ResourceStrings.StringLookup.Get(56258));
-            adminPasswordSuperTip.Items.Add(adminPasswordTipTitle);
-            adminPasswordSuperTip.Items.Add(adminPasswordTipItem);
-            this.localBlackListIpTextBox.SuperTip = adminPasswordSuperTip;
+            localBlackListIpTipTitle.Text = ResourceStrings.StringLookup.Get(56210);
+            localBlackListIpTipItem.LeftIndent = 6;
+            localBlackListIpTipItem.Text = resources.GetString(ResourceStrings.StringLookup.Get(56258));
+            localBlackListIpSuperTip.Items.Add(localBlackListIpTipTitle);
+            localBlackListIpSuperTip.Items.Add(localBlackListIpTipItem);
+            this.localBlackListIpTextBox.SuperTip = localBlackListIpSuperTip;
             this.localBlackListIpTextBox.TabIndex = 0;
             this.localBlackListIpTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnLocalBlackListIpKeyPress);
             // 
-            // mailPanel
+            // localBlackListPanel
             // 
-            this.toolTipController.SetAllowHtmlText(this.mailPanel, DevExpress.Utils.DefaultBoolean.Default);
-            this.mailPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.mailPanel.Controls.Add(this.localBlackListGrid);
-            this.mailPanel.Location = new System.Drawing.Point(5, 56);
-            this.mailPanel.Name = ResourceStrings.StringLookup.Get(56296);
-            this.mailPanel.Padding = new System.Windows.Forms.Padding(5);
-            this.mailPanel.Size = new System.Drawing.Size(516, 402);
-            this.mailPanel.TabIndex = 0;
+            this.toolTipController.SetAllowHtmlText(this.localBlackListPanel, DevExpress.Utils.DefaultBoolean.Default);
+            this.localBlackListPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.localBlackListPanel.Controls.Add(this.localBlackListGrid);
+            this.localBlackListPanel.Location = new System.Drawing.Point(5, 56);
+            this.localBlackListPanel.Name = ResourceStrings.StringLookup.Get(56296);
+            this.localBlackListPanel.Padding = new System.Windows.Forms.Padding(5);
+            this.localBlackListPanel.Size = new System.Drawing.Size(516, 402);
+            this.localBlackListPanel.TabIndex = 0;
             // 
             // localBlackListGrid
             // 
@@ -581,36 +581,36 @@ namespace BelbeTor
             this.localBlackListColumnSix.OptionsColumn.ReadOnly = true;
             this.localBlackListColumnSix.Width = 135;
             // 
-            // globalBlackListButtonPanel
+            // whiteListButtonPanel
             // 
-            this.toolTipController.SetAllowHtmlText(this.globalBlackListButtonPanel, DevExpress.Utils.DefaultBoolean.Default);
-            this.globalBlackListButtonPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.globalBlackListButtonPanel.Controls.Add(this.applyButton);
-            this.globalBlackListButtonPanel.Controls.Add(this.restoreDefaultsButton);
-            this.globalBlackListButtonPanel.Controls.Add(this.whiteListIpTextBox);
-            this.globalBlackListButtonPanel.Location = new System.Drawing.Point(5, 3);
-            this.globalBlackListButtonPanel.Name = ResourceStrings.StringLookup.Get(56860);
-            this.globalBlackListButtonPanel.Size = new System.Drawing.Size(516, 50);
-            this.globalBlackListButtonPanel.TabIndex = 3;
+            this.toolTipController.SetAllowHtmlText(this.whiteListButtonPanel, DevExpress.Utils.DefaultBoolean.Default);
+            this.whiteListButtonPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.whiteListButtonPanel.Controls.Add(this.deleteWhiteListRowButton);
+            this.whiteListButtonPanel.Controls.Add(this.addWhiteListIpButton);
+            this.whiteListButtonPanel.Controls.Add(this.whiteListIpTextBox);
+            this.whiteListButtonPanel.Location = new System.Drawing.Point(5, 3);
+            this.whiteListButtonPanel.Name = ResourceStrings.StringLookup.Get(56860);
+            this.whiteListButtonPanel.Size = new System.Drawing.Size(516, 50);
+            this.whiteListButtonPanel.TabIndex = 3;
             // 
-            // applyButton
+            // deleteWhiteListRowButton
             // 
-            this.applyButton.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.applyButton.Location = new System.Drawing.Point(319, 15);
-            this.applyButton.Name = ResourceStrings.StringLookup.Get(56890);
-            this.applyButton.Size = new System.Drawing.Size(190, 20);
-            this.applyButton.TabIndex = 5;
-            this.applyButton.Text = ResourceStrings.StringLookup.Get(56930);
-            this.applyButton.Click += new System.EventHandler(this.DeleteFocusedWhiteListRow);
+            this.deleteWhiteListRowButton.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.deleteWhiteListRowButton.Location = new System.Drawing.Point(319, 15);
+            this.deleteWhiteListRowButton.Name = ResourceStrings.StringLookup.Get(56890);
+            this.deleteWhiteListRowButton.Size = new System.Drawing.Size(190, 20);
+            this.deleteWhiteListRowButton.TabIndex = 5;
+            this.deleteWhiteListRowButton.Text = ResourceStrings.StringLookup.Get(56930);
+            this.deleteWhiteListRowButton.Click += new System.EventHandler(this.DeleteFocusedWhiteListRow);
             // 
-            // restoreDefaultsButton
+            // addWhiteListIpButton
             // 
-            this.restoreDefaultsButton.Location = new System.Drawing.Point(238, 15);
-            this.restoreDefaultsButton.Name = ResourceStrings.StringLookup.Get(56974);
-            this.restoreDefaultsButton.Size = new System.Drawing.Size(75, 20);
-            this.restoreDefaultsButton.TabIndex = 4;
-            this.restoreDefaultsButton.Text = ResourceStrings.StringLookup.Get(57008);
-            this.restoreDefaultsButton.Click += new System.EventHandler(this.AddWhiteListIp);
+            this.addWhiteListIpButton.Location = new System.Drawing.Point(238, 15);
+            this.addWhiteListIpButton.Name = ResourceStrings.StringLookup.Get(56974);
+            this.addWhiteListIpButton.Size = new System.Drawing.Size(75, 20);
+            this.addWhiteListIpButton.TabIndex = 4;
+            this.addWhiteListIpButton.Text = ResourceStrings.StringLookup.Get(57008);
+            this.addWhiteListIpButton.Click += new System.EventHandler(this.AddWhiteListIp);
             // 
             // whiteListIpTextBox
             // 
@@ -694,16 +694,16 @@ namespace BelbeTor
             this.whiteListColumnThree.VisibleIndex = 1;
             this.whiteListColumnThree.Width = 352;
             // 
-            // localBlackListPanel
+            // globalBlackListPanel
             // 
-            this.toolTipController.SetAllowHtmlText(this.localBlackListPanel, DevExpress.Utils.DefaultBoolean.Default);
-            this.localBlackListPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.localBlackListPanel.Controls.Add(this.globalBlackListGrid);
-            this.localBlackListPanel.Location = new System.Drawing.Point(5, 48);
-            this.localBlackListPanel.Name = ResourceStrings.StringLookup.Get(57536);
-            this.localBlackListPanel.Padding = new System.Windows.Forms.Padding(5);
-            this.localBlackListPanel.Size = new System.Drawing.Size(516, 409);
-            this.localBlackListPanel.TabIndex = 3;
+            this.toolTipController.SetAllowHtmlText(this.globalBlackListPanel, DevExpress.Utils.DefaultBoolean.Default);
+            this.globalBlackListPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.globalBlackListPanel.Controls.Add(this.globalBlackListGrid);
+            this.globalBlackListPanel.Location = new System.Drawing.Point(5, 48);
+            this.globalBlackListPanel.Name = ResourceStrings.StringLookup.Get(57536);
+            this.globalBlackListPanel.Padding = new System.Windows.Forms.Padding(5);
+            this.globalBlackListPanel.Size = new System.Drawing.Size(516, 409);
+            this.globalBlackListPanel.TabIndex = 3;
             // 
             // globalBlackListGrid
             // 
@@ -815,15 +815,15 @@ namespace BelbeTor
             this.globalBlackListColumnSeven.OptionsColumn.ReadOnly = true;
             this.globalBlackListColumnSeven.Width = 82;
             // 
-            // globalBlackListPanel
+            // globalBlackListButtonPanel
             // 
-            this.toolTipController.SetAllowHtmlText(this.globalBlackListPanel, DevExpress.Utils.DefaultBoolean.Default);
-            this.globalBlackListPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.globalBlackListPanel.Controls.Add(this.clearLogsButton);
-            this.globalBlackListPanel.Location = new System.Drawing.Point(5, 3);
-            this.globalBlackListPanel.Name = ResourceStrings.StringLookup.Get(58260);
-            this.globalBlackListPanel.Size = new System.Drawing.Size(516, 42);
-            this.globalBlackListPanel.TabIndex = 2;
+            this.toolTipController.SetAllowHtmlText(this.globalBlackListButtonPanel, DevExpress.Utils.DefaultBoolean.Default);
+            this.globalBlackListButtonPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.globalBlackListButtonPanel.Controls.Add(this.clearLogsButton);
+            this.globalBlackListButtonPanel.Location = new System.Drawing.Point(5, 3);
+            this.globalBlackListButtonPanel.Name = ResourceStrings.StringLookup.Get(58260);
+            this.globalBlackListButtonPanel.Size = new System.Drawing.Size(516, 42);
+            this.globalBlackListButtonPanel.TabIndex = 2;
             // 
             // clearLogsButton
             // 
@@ -831,12 +831,12 @@ namespace BelbeTor
             this.clearLogsButton.Location = new System.Drawing.Point(358, 9);
             this.clearLogsButton.Name = ResourceStrings.StringLookup.Get(58290);
             this.clearLogsButton.Size = new System.Drawing.Size(151, 23);
-            helpButtonTipTitle.Text = ResourceStrings.StringLookup.Get(58344);
-            helpButtonTipItem.LeftIndent = 6;
-            helpButtonTipItem.Text = ResourceStrings.StringLookup.Get(58398);
-            helpButtonSuperTip.Items.Add(helpButtonTipTitle);
-            helpButtonSuperTip.Items.Add(helpButtonTipItem);
-            this.clearLogsButton.SuperTip = helpButtonSuperTip;
+            clearLogsTipTitle.Text = ResourceStrings.StringLookup.Get(58344);
+            clearLogsTipItem.LeftIndent = 6;
+            clearLogsTipItem.Text = ResourceStrings.StringLookup.Get(58398);
+            clearLogsSuperTip.Items.Add(clearLogsTipTitle);
+            clearLogsSuperTip.Items.Add(clearLogsTipItem);
+            this.clearLogsButton.SuperTip = clearLogsSuperTip;
             this.clearLogsButton.TabIndex = 3;
             this.clearLogsButton.Text = ResourceStrings.StringLookup.Get(58632);
             this.clearLogsButton.Click += new System.EventHandler(this.ClearAllLogs);
@@ -1800,33 +1800,33 @@ namespace BelbeTor
             this.subTabControl.TabIndex = 0;
             this.subTabControl.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
                 this.blackListTabPage,
-                this.blockingTabPage,
-                this.whiteListTabPage});
+                this.whiteListTabPage,
+                this.globalBlackListTabPage});
             // 
             // blackListTabPage
             // 
             this.blackListTabPage.Controls.Add(this.localBlackListButtonPanel);
-            this.blackListTabPage.Controls.Add(this.mailPanel);
+            this.blackListTabPage.Controls.Add(this.localBlackListPanel);
             this.blackListTabPage.Name = ResourceStrings.StringLookup.Get(67102);
             this.blackListTabPage.Size = new System.Drawing.Size(525, 461);
             this.blackListTabPage.Text = ResourceStrings.StringLookup.Get(67130);
             // 
-            // blockingTabPage
-            // 
-            this.blockingTabPage.Controls.Add(this.globalBlackListButtonPanel);
-            this.blockingTabPage.Controls.Add(this.whiteListPanel);
-            this.blockingTabPage.Name = ResourceStrings.StringLookup.Get(67166);
-            this.blockingTabPage.Size = new System.Drawing.Size(525, 461);
-            this.blockingTabPage.Text = ResourceStrings.StringLookup.Get(67194);
-            // 
             // whiteListTabPage
             // 
-            this.whiteListTabPage.Controls.Add(this.localBlackListPanel);
-            this.whiteListTabPage.Controls.Add(this.globalBlackListPanel);
-            this.whiteListTabPage.Name = ResourceStrings.StringLookup.Get(67230);
-            this.whiteListTabPage.PageVisible = false;
+            this.whiteListTabPage.Controls.Add(this.whiteListButtonPanel);
+            this.whiteListTabPage.Controls.Add(this.whiteListPanel);
+            this.whiteListTabPage.Name = ResourceStrings.StringLookup.Get(67166);
             this.whiteListTabPage.Size = new System.Drawing.Size(525, 461);
-            this.whiteListTabPage.Text = ResourceStrings.StringLookup.Get(67258);
+            this.whiteListTabPage.Text = ResourceStrings.StringLookup.Get(67194);
+            // 
+            // globalBlackListTabPage
+            // 
+            this.globalBlackListTabPage.Controls.Add(this.globalBlackListPanel);
+            this.globalBlackListTabPage.Controls.Add(this.globalBlackListButtonPanel);
+            this.globalBlackListTabPage.Name = ResourceStrings.StringLookup.Get(67230);
+            this.globalBlackListTabPage.PageVisible = false;
+            this.globalBlackListTabPage.Size = new System.Drawing.Size(525, 461);
+            this.globalBlackListTabPage.Text = ResourceStrings.StringLookup.Get(67258);
             // 
             // generalTabPage
             // 
@@ -1966,25 +1966,25 @@ namespace BelbeTor
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListButtonPanel)).EndInit();
             this.localBlackListButtonPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListIpTextBox.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.mailPanel)).EndInit();
-            this.mailPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.localBlackListPanel)).EndInit();
+            this.localBlackListPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.localBlackListView)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.globalBlackListButtonPanel)).EndInit();
-            this.globalBlackListButtonPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.whiteListButtonPanel)).EndInit();
+            this.whiteListButtonPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.whiteListIpTextBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.whiteListPanel)).EndInit();
             this.whiteListPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.whiteListGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.whiteListView)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.localBlackListPanel)).EndInit();
-            this.localBlackListPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.globalBlackListPanel)).EndInit();
+            this.globalBlackListPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.globalBlackListGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.blackListView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.helpHyperLinkEdit)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.globalBlackListPanel)).EndInit();
-            this.globalBlackListPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.globalBlackListButtonPanel)).EndInit();
+            this.globalBlackListButtonPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.passwordPanel)).EndInit();
             this.passwordPanel.ResumeLayout(false);
             this.passwordPanel.PerformLayout();
@@ -2044,8 +2044,8 @@ namespace BelbeTor
             ((System.ComponentModel.ISupportInitialize)(this.subTabControl)).EndInit();
             this.subTabControl.ResumeLayout(false);
             this.blackListTabPage.ResumeLayout(false);
-            this.blockingTabPage.ResumeLayout(false);
             this.whiteListTabPage.ResumeLayout(false);
+            this.globalBlackListTabPage.ResumeLayout(false);
             this.generalTabPage.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.mainTabControl)).EndInit();
             this.mainTabControl.ResumeLayout(false);

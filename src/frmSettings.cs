@@ -26,8 +26,8 @@ namespace BelbeTor
         private DevExpress.XtraTab.XtraTabControl mainTabControl;
         private DevExpress.XtraTab.XtraTabControl subTabControl;
         private DevExpress.XtraTab.XtraTabPage blackListTabPage;
+        private DevExpress.XtraTab.XtraTabPage globalBlackListTabPage;
         private DevExpress.XtraTab.XtraTabPage whiteListTabPage;
-        private DevExpress.XtraTab.XtraTabPage blockingTabPage;
         private DevExpress.XtraTab.XtraTabPage startupTabPage;
         private DevExpress.XtraEditors.TextEdit reportReceiverMailEdit;
         private DevExpress.XtraEditors.LabelControl reportRecipientLabel;
@@ -44,7 +44,7 @@ namespace BelbeTor
         private DevExpress.XtraEditors.LabelControl smtpServerLabel;
         private DevExpress.XtraEditors.TextEdit smtpServerEdit;
         private DevExpress.XtraEditors.LabelControl smtpServerHintLabel;
-        private DevExpress.XtraEditors.PanelControl mailPanel;
+        private DevExpress.XtraEditors.PanelControl localBlackListPanel;
         private DevExpress.XtraGrid.GridControl localBlackListGrid;
         private DevExpress.XtraGrid.Views.Grid.GridView localBlackListView;
         private DevExpress.XtraGrid.Columns.GridColumn localBlackListColumnOne;
@@ -53,10 +53,10 @@ namespace BelbeTor
         private DevExpress.XtraGrid.Columns.GridColumn localBlackListColumnFour;
         private DevExpress.XtraGrid.Columns.GridColumn localBlackListColumnFive;
         private DevExpress.XtraGrid.Columns.GridColumn localBlackListColumnSix;
-        private DevExpress.XtraEditors.PanelControl localBlackListPanel;
+        private DevExpress.XtraEditors.PanelControl globalBlackListPanel;
         private DevExpress.XtraGrid.GridControl globalBlackListGrid;
         private DevExpress.XtraGrid.Views.Grid.GridView blackListView;
-        private DevExpress.XtraEditors.PanelControl globalBlackListPanel;
+        private DevExpress.XtraEditors.PanelControl globalBlackListButtonPanel;
         private DevExpress.XtraGrid.Columns.GridColumn globalBlackListColumnOne;
         private DevExpress.XtraGrid.Columns.GridColumn globalBlackListColumnTwo;
         private DevExpress.XtraGrid.Columns.GridColumn globalBlackListColumnThree;
@@ -65,7 +65,7 @@ namespace BelbeTor
         private DevExpress.XtraGrid.Columns.GridColumn globalBlackListColumnSix;
         private DevExpress.XtraGrid.Columns.GridColumn globalBlackListColumnSeven;
         private DevExpress.XtraEditors.PanelControl localBlackListButtonPanel;
-        private DevExpress.XtraEditors.PanelControl globalBlackListButtonPanel;
+        private DevExpress.XtraEditors.PanelControl whiteListButtonPanel;
         private DevExpress.XtraEditors.PanelControl whiteListPanel;
         private DevExpress.XtraGrid.GridControl whiteListGrid;
         private DevExpress.XtraGrid.Views.Grid.GridView whiteListView;
@@ -99,11 +99,11 @@ namespace BelbeTor
         private DevExpress.XtraEditors.LabelControl failBlockCountLabel;
         private DevExpress.XtraEditors.SpinEdit failBlockCountSpin;
         private DevExpress.XtraEditors.LabelControl failBlockCaptionLabel;
-        private DevExpress.XtraEditors.SimpleButton saveButton;
+        private DevExpress.XtraEditors.SimpleButton addLocalBlackListIpButton;
         private DevExpress.XtraEditors.TextEdit localBlackListIpTextBox;
-        private DevExpress.XtraEditors.SimpleButton cancelButton;
-        private DevExpress.XtraEditors.SimpleButton applyButton;
-        private DevExpress.XtraEditors.SimpleButton restoreDefaultsButton;
+        private DevExpress.XtraEditors.SimpleButton deleteLocalBlackListRowsButton;
+        private DevExpress.XtraEditors.SimpleButton deleteWhiteListRowButton;
+        private DevExpress.XtraEditors.SimpleButton addWhiteListIpButton;
         private DevExpress.XtraEditors.TextEdit whiteListIpTextBox;
         private DevExpress.XtraEditors.LabelControl customMessageLabel;
         private DevExpress.XtraEditors.SpinEdit autoResetCounterHoursSpinEdit;
@@ -162,7 +162,7 @@ namespace BelbeTor
         private DevExpress.XtraEditors.LabelControl sendErrorReportLabel;
         private DevExpress.XtraEditors.CheckEdit sendFailsCheck;
         private DevExpress.XtraEditors.CheckEdit sendErrorReportCheck;
-        private DevExpress.XtraBars.BarButtonItem licenseBarItem;
+        private DevExpress.XtraBars.BarButtonItem helpBarItem;
         private DevExpress.XtraEditors.LabelControl op1Label;
         private DevExpress.XtraEditors.CheckEdit op1CheckBox;
 

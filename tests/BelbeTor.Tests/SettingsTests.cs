@@ -181,7 +181,7 @@ namespace BelbeTor.Tests
                 foreach (string entry in new[] { "10.1.2.3", "3389", "10.1.2.3", "no-address" })
                 {
                     blackBox.Text = entry;
-                    Click("saveButton");
+                    Click("addLocalBlackListIpButton");
                 }
                 Assert.Equal(new[] { "10.1.2.3 is already in local blacklist!", "Please enter valid IP adress!" }, ui.Messages);
                 Assert.Equal("IP", data.tbLocalBlackList[0].Reason);
@@ -189,9 +189,9 @@ namespace BelbeTor.Tests
 
                 blackList.FocusedRowHandle = 1;
                 ui.Answers.Enqueue(DialogResult.No);
-                Click("cancelButton");
+                Click("deleteLocalBlackListRowsButton");
                 Assert.Equal(2, blackList.RowCount);
-                Click("cancelButton");
+                Click("deleteLocalBlackListRowsButton");
                 Assert.True(ui.SawMessage("Do you want to delete selected ip(s) from blacklist?"));
                 Assert.Equal(1, blackList.RowCount);
                 Assert.Equal("10.1.2.3", blackList.GetDataRow(0)["IP"]);
@@ -200,7 +200,7 @@ namespace BelbeTor.Tests
                 foreach (string entry in new[] { "192.168.7.7", "192.168.7.7" })
                 {
                     whiteBox.Text = entry;
-                    Click("restoreDefaultsButton");
+                    Click("addWhiteListIpButton");
                 }
                 Assert.Equal(new[] { "192.168.7.7 is already in local whitelist!" }, ui.Messages);
 
@@ -213,7 +213,7 @@ namespace BelbeTor.Tests
                 Assert.Equal("192.168.7.7", Assert.Single(storedWhite.Select())["IP"]);
 
                 whiteList.FocusedRowHandle = 0;
-                Click("applyButton");
+                Click("deleteWhiteListRowButton");
                 Assert.True(ui.SawMessage("Voulez vous vraiment supprimer cette adresse de la liste blanche"));
                 Assert.True(ui.SawMessage("Adresse supprimée"));
                 Assert.Equal(0, whiteList.RowCount);
@@ -232,7 +232,7 @@ namespace BelbeTor.Tests
                 GuardoDataSet data = Reach.Field<GuardoDataSet>(form, "dataSet");
                 // The designer hides the page of the global blacklist and its refresh button (PageVisible =
                 // false) and nothing shows it: the test shows it to reach the button.
-                Reach.Field<XtraTabPage>(form, "whiteListTabPage").PageVisible = true;
+                Reach.Field<XtraTabPage>(form, "globalBlackListTabPage").PageVisible = true;
                 Click("clearLogsButton");
                 Assert.Equal(new[] { "The service is not running." }, ui.Messages);
                 try
@@ -408,7 +408,7 @@ namespace BelbeTor.Tests
                 Assert.Equal(3, ui.Messages.FindAll(m => m == "The program could not be found.\r\nPlease reinstall the product.").Count);
 
                 // This machine has no browser opener (xdg-open), so Help can only give its message.
-                Click("licenseBarItem");
+                Click("helpBarItem");
                 Assert.Equal(4, ui.Messages.Count);
                 Assert.StartsWith("Impossible de se connecter a www.help-portal.example", ui.Messages[3]);
             }
