@@ -214,7 +214,7 @@ namespace BelbeTor
             this.firewallBlockAdapter.ClearBeforeFill = true;
             this.chartFirewallAdapter.ClearBeforeFill = true;
             this.refreshTimer.Interval = 5000;
-            this.refreshTimer.Tick += new EventHandler(this.OnChartRefreshTick);
+            this.refreshTimer.Tick += new EventHandler(this.OnRefreshTick);
             this.dockManager.Form = this;
             this.dockManager.RootPanels.AddRange(new DockPanel[] {
             this.dockPanel1,

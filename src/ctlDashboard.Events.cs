@@ -17,7 +17,7 @@ namespace BelbeTor
     {
         #region events
 
-        private void OnChartRefreshTick(object sender, EventArgs e)
+        private void OnRefreshTick(object sender, EventArgs e)
         {
             // The designer raises events too, and ParentForm may be null while designing, so stop
             // here.

@@ -506,15 +506,15 @@ namespace BelbeTor
       }
     }
 
-    private void OnIpAddressResolved(string text)
+    private void OnIpAddressResolved(string address)
     {
       // Lookups run only in the full layout and only while the window is shown and not minimized,
       // so arriving addresses are dropped when nobody is looking.
       if (!IsLayoutDisabled && ParentForm.Visible && ParentForm.WindowState != FormWindowState.Minimized)
       {
         // The box is filled before the lookup starts, so it shows the address being looked up.
-        AddressBox.Text = text;
-        LookupAddress(text, true);
+        AddressBox.Text = address;
+        LookupAddress(address, true);
       }
     }
 
