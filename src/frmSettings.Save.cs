@@ -95,37 +95,37 @@ namespace BelbeTor
                 }
                 // The spin value is a decimal, so the comparison is done in decimal; the stored
                 // value is the int truncation. The numeric fields below follow the same pattern.
-                if ((decimal)row.AutoBlackListCount != autoBlackListCountSpin.Value)
+                if (row.AutoBlackListCount != autoBlackListCountSpin.Value)
                 {
                     isRefresh = true;
                     isValueChanged = true;
                     row.AutoBlackListCount = (int)autoBlackListCountSpin.Value;
                 }
-                if ((decimal)row.BlockHours != blockHoursSpin.Value)
+                if (row.BlockHours != blockHoursSpin.Value)
                 {
                     isRefresh = true;
                     isValueChanged = true;
                     row.BlockHours = (int)blockHoursSpin.Value;
                 }
-                if ((decimal)row.ClearAllEventsDay != clearAllEventsDaySpinEdit.Value)
+                if (row.ClearAllEventsDay != clearAllEventsDaySpinEdit.Value)
                 {
                     isRefresh = true;
                     isValueChanged = true;
                     row.ClearAllEventsDay = (int)clearAllEventsDaySpinEdit.Value;
                 }
-                if ((decimal)row.ClearBlockLogMonths != clearBlockLogMonthsSpin.Value)
+                if (row.ClearBlockLogMonths != clearBlockLogMonthsSpin.Value)
                 {
                     isRefresh = true;
                     isValueChanged = true;
                     row.ClearBlockLogMonths = (int)clearBlockLogMonthsSpin.Value;
                 }
-                if ((decimal)row.AutoResetCounterHours != autoResetCounterHoursSpinEdit.Value)
+                if (row.AutoResetCounterHours != autoResetCounterHoursSpinEdit.Value)
                 {
                     isRefresh = true;
                     isValueChanged = true;
                     row.AutoResetCounterHours = (int)autoResetCounterHoursSpinEdit.Value;
                 }
-                if ((decimal)row.FailBlockCount != failBlockCountSpin.Value)
+                if (row.FailBlockCount != failBlockCountSpin.Value)
                 {
                     isRefresh = true;
                     isValueChanged = true;
@@ -182,12 +182,12 @@ namespace BelbeTor
                     isValueChanged = true;
                     row.IsWeeklyReport = weeklyReportCheck.Checked;
                 }
-                if ((decimal)row.MailSmtpPort != smtpPortSpin.Value)
+                if (row.MailSmtpPort != smtpPortSpin.Value)
                 {
                     isRefresh = true;
                     row.MailSmtpPort = (int)smtpPortSpin.Value;
                 }
-                if ((decimal)row.SocketServerPort != socketPortSpin.Value)
+                if (row.SocketServerPort != socketPortSpin.Value)
                 {
                     isRefresh = true;
                     isValueChanged = true;
